@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using System.Runtime.CompilerServices;
-using TTSorter;
 using TimeTrackMobile.Properties;
 
 namespace TimeTrackMobile

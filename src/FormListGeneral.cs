@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using DBTask;
+using static TimeTrackMobile.DBTask;
 using Microsoft.WindowsCE.Forms;
 using TimeTrackMobile.Properties;
 

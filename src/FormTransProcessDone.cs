@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 //----------------------------
-using SharedClasses;
-using SharedClasses.DB;
 //----------------------------
 
 namespace TimeTrackMobile

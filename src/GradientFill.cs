@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 
+namespace TimeTrackMobile {
 public sealed class GradientFill
 {
     public enum FillDirection
@@ -101,4 +102,5 @@ public sealed class GradientFill
             }
         }
     }
+}
 }

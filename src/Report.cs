@@ -305,7 +305,7 @@ namespace TimeTrackMobile
 						m_Buffer.Append(m_CSSFile);
 					}
 					else {
-						m_Buffer.Append(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)).Append("\\").Append(m_CSSFile);
+						m_Buffer.Append(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath)).Append("\\").Append(m_CSSFile);
 					}
 
 					string CSSPath = m_Buffer.ToString();

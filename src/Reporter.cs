@@ -115,7 +115,7 @@ namespace TimeTrackMobile
 				m_Buffer.Append(m_FileName);
 			}
 			else {
-				m_Buffer.Append(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)).Append("\\").Append(m_FileName);
+				m_Buffer.Append(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath)).Append("\\").Append(m_FileName);
 				result = File.Exists(m_Buffer.ToString());
 			}
 			return result;

@@ -266,7 +266,7 @@ namespace TimeTrackMobile {
 			try {
 				m_TmpBuffer = new StringBuilder(200);
 
-				m_HomePath = Path.GetDirectoryName(GetAssembly().GetName().CodeBase);
+				m_HomePath = Path.GetDirectoryName(new Uri(GetAssembly().GetName().CodeBase).LocalPath);
 
 				m_ConnectionString = CreateConnectionString(GetDBFileName());
 

@@ -2,8 +2,6 @@ using System.Xml;
 using System.Text;
 using Microsoft.WindowsCE.Forms;
 using System.Windows.Forms;
-using TimeTrackMobile.Library;
-using TimeTrackMobile.DALMobileDb;
 
 namespace TimeTrackMobile
 {
