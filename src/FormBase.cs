@@ -545,6 +545,15 @@ namespace TimeTrackMobile
             return true;
         }
 
+        /// <summary>
+        /// SetFormPos divisors by dialog kind: a small OK/Cancel dialog sits a quarter down the
+        /// screen, like FormSelDates, leaving room for the SIP.
+        /// </summary>
+        internal static class BackButtonMode
+        {
+            internal const ushort RETURN_CANCEL = 4;
+        }
+
         internal void SetFormPos (ushort div)
         {
             Rectangle SPS = System.Windows.Forms.Screen.PrimaryScreen.Bounds;

@@ -467,7 +467,7 @@ namespace TimeTrackMobile
                     TTSystem.GetMainForm().OneMinuteElapsed    += new EventHandler(FormEditTrans_OneMinuteElapsed);
                 }
 
-                TransList transList = TTSystem.GetMainForm().TransList;
+                TransRecordList transList = TTSystem.GetMainForm().TransList;
 
                 // Called by hand because the pen selection event was ignored while initializing.
                 ImageCombo_SelectedIndexChanged(null, EventArgs.Empty);

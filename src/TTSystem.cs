@@ -1829,4 +1829,11 @@ namespace TimeTrackMobile {
 		}
 		#endregion Dialogs
 	}
+
+	// -----------------------------------------------------------------------
+	// TIMING - time spans in seconds (see TTSystem.DAYLEN)
+	// -----------------------------------------------------------------------
+	static class TIMING {
+		internal const long SECONDS_IN_30DAYS = 30 * TTSystem.DAYLEN;
+	}
 }

@@ -75,6 +75,14 @@ namespace TimeTrackMobile
         internal const ushort EDIT_DOC3 = EDIT_DOC2 + 1;
         internal const ushort EDIT_EXTRA = EDIT_DOC3 + 1;
 
+        /// <summary>
+        /// Edit column ordinals by name (the EDIT_ values above).
+        /// </summary>
+        internal static class COL
+        {
+            internal const ushort Caption = EDIT_NAME;
+        }
+
         internal const ushort DBLISTITEM_ATT_NR = 0;
         internal const ushort DBLISTITEM_ATT_NAME = 1;
 

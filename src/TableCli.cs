@@ -102,6 +102,14 @@ namespace TimeTrackMobile
 		internal const ushort EDIT_CRNCY =			67;
 		internal const ushort EDIT_EXTRA = 68;
 
+		/// <summary>
+		/// Edit column ordinals by name (the EDIT_ values above).
+		/// </summary>
+		internal static class COL
+		{
+			internal const ushort Name = EDIT_NAME;
+		}
+
 		// DBListItem used for storing Client alternative index in list
 		internal const ushort DBLISTITEM_CLI_NR = 0;
 		internal const ushort DBLISTITEM_CLI_NAME = 1;

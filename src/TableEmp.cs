@@ -176,4 +176,47 @@ namespace TimeTrackMobile
 		}
 	}
 
+	//
+	// Employee edit columns by name (the TableEmp.EDIT_ values)
+	// ---------------------
+	internal static class EmpColName
+	{
+		internal const ushort nr =			TableEmp.EDIT_EMPNR; // the employee number text, not the key
+		internal const ushort name =			TableEmp.EDIT_NAME;
+		internal const ushort init =			TableEmp.EDIT_INIT;
+		internal const ushort dep =			TableEmp.EDIT_DEP;
+		internal const ushort phone =			TableEmp.EDIT_PHONE;
+		internal const ushort salary =		TableEmp.EDIT_SALARY;
+		internal const ushort costs =			TableEmp.EDIT_COSTS;
+		internal const ushort mobphone =		TableEmp.EDIT_MOBPHONE;
+		internal const ushort homephone =		TableEmp.EDIT_HOMEPHONE;
+		internal const ushort fax =			TableEmp.EDIT_FAX;
+		internal const ushort email =			TableEmp.EDIT_EMAIL;
+		internal const ushort url =			TableEmp.EDIT_URL;
+		internal const ushort worktimeh =		TableEmp.EDIT_WORKTIME_HOUR;
+		internal const ushort worktimem =		TableEmp.EDIT_WORKTIME_MIN;
+		internal const ushort transround =		TableEmp.EDIT_TRANS_ROUND;
+		internal const ushort adr1 =			TableEmp.EDIT_ADR1;
+		internal const ushort adr2 =			TableEmp.EDIT_ADR2;
+		internal const ushort padr =			TableEmp.EDIT_PADR;
+		internal const ushort state =			TableEmp.EDIT_STATE;
+		internal const ushort zip =			TableEmp.EDIT_ZIP;
+		internal const ushort country =		TableEmp.EDIT_COUNTRY;
+		internal const ushort comment =		TableEmp.EDIT_COMMENT;
+	}
+
+	//
+	// Employee restriction codes (emp.code bits, TTSystem.EmpHasCode) by the names the forms use
+	// ---------------------
+	internal static class CodeEntry
+	{
+		internal static class Code
+		{
+			internal const int COSTS =				TableEmp.EMP_C_EDIT_COSTS;			// see and edit costs
+			internal const int NO_SER_PRICES_CR =	TableEmp.EMP_C_HIDE_TRANS_PRICES;	// hide transaction prices
+			internal const int NEW_TABLE_DATASETS =	TableEmp.EMP_C_CREATE_CLIENTS;		// create contacts and their objects
+			internal const int NEW_PROJ_DATASET =	TableEmp.EMP_C_CREATE_NEW_PROJS;	// create projects
+		}
+	}
+
 }

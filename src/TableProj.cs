@@ -77,6 +77,17 @@ namespace TimeTrackMobile
         internal const ushort EDIT_DOC3 = 51;
         internal const ushort EDIT_CRNCY = 52;
         internal const ushort EDIT_EXTRA = 53;
+        //
+        /// <summary>
+        /// Edit column ordinals by name (the EDIT_ values above).
+        /// </summary>
+        internal static class COL
+        {
+            internal const ushort Nr = EDIT_NR;
+            internal const ushort AllClients = EDIT_C_ALL_CLIENTS;
+            internal const ushort Name = EDIT_NAME;
+        }
+        //
         internal const ushort DBLISTITEM_PROJ_NR = 0;
         internal const ushort DBLISTITEM_PROJ_NAME = 1;
         internal const ushort DBLISTITEM_PROJ_DONE = 2;
@@ -363,7 +374,7 @@ namespace TimeTrackMobile
             // Security privileges: Check whether the user has privileges to see price fields
             if (!TTSystem.EmpHasCode(8))
             {
-                m_tmpstr.Append(",c_use_pricelist,pricelist,price,discount");
+                m_tmpstr.Append(",proj.c_use_pricelist,proj.pricelist,proj.price,proj.discount");
             }
             m_tmpstr.AppendFormat(@" FROM {0}  
                          LEFT OUTER JOIN att ON proj.att_nr = att.nr

@@ -64,6 +64,38 @@ namespace TimeTrackMobile
         internal const ushort EDIT_USER4 = 42;
         internal const ushort EDIT_UNIT = 43;
         internal const ushort EDIT_EXTRA = 44;
+        //
+        /// <summary>
+        /// Edit column ordinals by name (the EDIT_ values above).
+        /// </summary>
+        internal static class COL
+        {
+            internal const ushort Nr = EDIT_NR;
+            internal const ushort DefaultIsTemplate = EDIT_C_NO_DEB; // not billable by default
+            internal const ushort CostsPayedByUser = EDIT_C_COSTS_PAYED_BY_USER;
+            internal const ushort AlwaysSameTime = EDIT_C_ALWAYS_SAMETIME;
+            internal const ushort Caption = EDIT_NAME;
+            internal const ushort Type = EDIT_TYPE;
+            internal const ushort FixCost = EDIT_FIXCOST;
+            internal const ushort CostPerUnit = EDIT_COSTPERUNIT;
+            internal const ushort Unit = EDIT_UNIT;
+        }
+        //
+        // Service types: the letter in ser.type and trans.sertype (see TTSerType.SerTypes)
+        internal const char TYPEOFSER_A_STR = 'A';   // absence
+        internal const char TYPEOFSER_B_STR = 'B';   // not used here: an illegal type
+        internal const char TYPEOFSER_C_STR = 'C';   // count, quantity in hundredths
+        internal const char TYPEOFSER_D_STR = 'D';   // distance
+        internal const char TYPEOFSER_E_STR = 'E';   // not used here: an illegal type
+        internal const char TYPEOFSER_F_STR = 'F';   // fixed price, with real time
+        internal const char TYPEOFSER_T_STR = 'T';   // time, quantity in seconds
+        //
+        // The same types as the edit form names them
+        internal const char TYPE_REALTIME = TYPEOFSER_T_STR;
+        internal const char TYPE_TEMPLATE = TYPEOFSER_F_STR;
+        internal const char TYPE_ABSENCE = TYPEOFSER_A_STR;
+        internal const char TYPE_COUNT = TYPEOFSER_C_STR;
+        internal const char TYPE_DISTANCE = TYPEOFSER_D_STR;
 
         //
         private string m_ListSelectCommandBase =

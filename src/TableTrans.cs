@@ -268,6 +268,72 @@ namespace TimeTrackMobile
         internal const ushort EDIT_CRNCY                = 58;
         internal const ushort EDIT_SERUNIT              = 59;
         internal const ushort EDIT_EXTRA                = 60;
+
+        /// <summary>
+        /// Edit column ordinals by name, as the edit form binds them (the EDIT_ values above).
+        /// </summary>
+        internal static class COL
+        {
+            internal const ushort Nr                    = EDIT_NR;
+            internal const ushort Invoiced              = EDIT_C_INVOICED;
+            internal const ushort Checked               = EDIT_C_CHECKED;
+            internal const ushort IsDeb                 = EDIT_C_IS_DEB;
+            internal const ushort CostsPayedByUser      = EDIT_C_COSTS_PAYED_BY_USER;
+            internal const ushort IsPlanningTrans       = EDIT_C_IS_PLANTRANS;
+            internal const ushort AlwaysSameTime        = EDIT_C_ALWAYS_SAMETIME;
+            internal const ushort PlanDone              = EDIT_C_PLANTRANS_DONE;
+            internal const ushort NormNoInvoice         = EDIT_C_NORMTRANS_NOINVOICE;
+            internal const ushort IsPlanningTemplate    = EDIT_C_IS_TEMPLATE;
+            internal const ushort TimerRunning          = EDIT_C_TIMER_RUNNING;
+            internal const ushort CliNr                 = EDIT_CLI_NR;
+            internal const ushort AttNr                 = EDIT_ATT_NR;
+            internal const ushort SerNr                 = EDIT_SER_NR;
+            internal const ushort ProjNr                = EDIT_PROJ_NR;
+            internal const ushort SerText               = EDIT_SERNAME;
+            internal const ushort SerPrice              = EDIT_SERPRICE;
+            internal const ushort Start                 = EDIT_START;
+            internal const ushort Stop                  = EDIT_STOP;
+            internal const ushort DebQuantity           = EDIT_DEBQUANTITY;
+            internal const ushort SerType               = EDIT_SERTYPE;
+            internal const ushort Comment               = EDIT_COMMENT;
+            internal const ushort OvernightWork         = EDIT_ISLONG;
+            internal const ushort UserCostPerHour       = EDIT_USERCOSTPERUNIT;
+            internal const ushort SerFixCost            = EDIT_SERFIXCOST;
+            internal const ushort SerCostPerUnit        = EDIT_SERCOSTPERUNIT;
+            internal const ushort PauseTime             = EDIT_PAUSETIME;
+            internal const ushort SerDiscount           = EDIT_SERDISCOUNT;
+            internal const ushort User1                 = EDIT_USER1;
+            internal const ushort User2                 = EDIT_USER2;
+            internal const ushort UserSignature         = EDIT_DRAWING;
+            internal const ushort ParentNr              = EDIT_PRNT;
+            internal const ushort Unit                  = EDIT_SERUNIT;
+        }
+
+        /// <summary>
+        /// The edit record columns the time summer reads (TransTimeSummer).
+        /// </summary>
+        internal enum EditCols
+        {
+            SerType         = EDIT_SERTYPE,
+            iTime           = EDIT_START,
+            iEndTime        = EDIT_STOP,
+            iBreak          = EDIT_PAUSETIME,
+            ChggdIsDeb      = EDIT_C_IS_DEB,
+            ChggdDebTime    = EDIT_DEBQUANTITY
+        }
+
+        /// <summary>
+        /// The list record columns the time summer reads (TransTimeSummer).
+        /// </summary>
+        internal enum ListCols
+        {
+            Type            = LIST_SERTYPE,
+            isDeb           = LIST_C_IS_DEB,
+            DebTime         = LIST_DEBQUANTITY,
+            Time            = LIST_START,
+            EndTime         = LIST_STOP,
+            Break           = LIST_PAUSETIME
+        }
         #endregion
 
 		internal TableTrans(bool hasChildList, TransRecordList transRecordList) : base("trans")
