@@ -105,7 +105,7 @@ namespace TimeTrackMobile
 				m_TblCols.Add(new FieldNoDatePicker(24, fldStarted, resultSet));
 				m_TblCols.Add(new FieldNoDatePicker(25, fldEnded, resultSet));
 				m_TblCols.Add(new FieldCheckBox(29, fldDone, false, resultSet));
-				m_TblCols.Add(new FieldCheckBox(20, fldIntern, false, resultSet));
+				m_TblCols.Add(new FieldCheckBox(30, fldIntern, false, resultSet));
 				m_TblCols.Add(new FieldRadioButton(5, fldAllContacts, resultSet));
 				FormEditBase.ProgressForm.Step();
 				m_TblCols.Add(new FieldTextBox(36, fldNewHistory, resultSet));

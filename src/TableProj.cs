@@ -53,7 +53,7 @@ namespace TimeTrackMobile
         internal const ushort EDIT_COMMENT = 27;
         internal const ushort EDIT_EMP_NR = 28;
         internal const ushort EDIT_DONE = 29;
-        internal const ushort EDIT_INTERN = 20;
+        internal const ushort EDIT_INTERN = 30;
         internal const ushort EDIT_DEBTYPE = 31;
         internal const ushort EDIT_CLI_NR = 32;
         internal const ushort EDIT_PROJTYPE_NR = 33;

@@ -227,8 +227,6 @@ CREATE TABLE att (
 CREATE UNIQUE INDEX pk_nr_att ON att(nr);
 
 -- Projects (TableProj, FormEditProj, TTSystem.ComputeTransSerPrice).
--- Column 30 is intern (TableProj.ExportSelectCommand); EDIT_INTERN and FormEditProj bind 20,
--- which is c_extra8.
 CREATE TABLE proj (
     nr              INTEGER PRIMARY KEY AUTOINCREMENT,
     ts              bigint,
