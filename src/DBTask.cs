@@ -332,7 +332,7 @@ namespace TimeTrackMobile
 				{
 					if (RecordEvent != null)
 					{
-						RecordEvent(rs, out newDataRow);
+						RecordEvent(rs, ref newDataRow);
 					}
 					// The key is read before the form opens, so the cancel path can delete the
 					// row.

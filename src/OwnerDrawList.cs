@@ -229,7 +229,7 @@ namespace TimeTrackMobile
 				// taller selected item; e.g. 10 items, ItemRowCount 1, SelItemRowCount 3 gives
 				// Maximum 10+2-1 = 11.
 				int Maximum = (m_ListItems.Count*m_ItemRowCount+ScrollMaximum-1);
-				m_vScroll.Maximum = Maximum;
+				m_vScroll.Maximum = Math.Max(Maximum, 0); // an empty list gives -1, which would pull Minimum and Value to -1
 			}
 			else
 			{

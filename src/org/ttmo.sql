@@ -252,7 +252,7 @@ CREATE TABLE proj (
     c_extra9        bit NOT NULL DEFAULT 0,
     projnr          nvarchar(20),
     name            nvarchar(100) NOT NULL COLLATE NOCASE UNIQUE,
-    started         datetime NOT NULL DEFAULT (datetime('now', 'localtime')),
+    started         datetime NOT NULL DEFAULT (strftime('%Y-%m-%dT%H:%M:%S', 'now', 'localtime')),
     ended           datetime,
     updated         datetime,
     comment         nvarchar(4000),

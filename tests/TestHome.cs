@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TimeTrackMobile.Tests
+{
+    // The program's home (the folder of TimeTrackMobile.exe, TTSystem.HomePath) laid out as at a first
+    // start: the registry value the device would have, and a fresh copy of the shipped data of org/.
+    internal static class TestHome
+    {
+        internal static readonly string Dir = Path.GetDirectoryName(new Uri(typeof(TTSystem).Assembly.CodeBase).LocalPath);
+
+        static TestHome()
+        {
+            // TTSystem's static constructor reads this value; without it, it shows a modal box.
+            Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Shell").SetValue("HasKeyboard", 1);
+        }
+
+        // Copies the shipped database, settings and report files over the ones in the home folder, loads
+        // the settings and finds the employee, as Program.Main does after the licence check.
+        internal static void Fresh()
+        {
+            foreach (string name in new[] { "ttmo.ttm", "ttmo.xml", "ttmorep.css", "ttmoreptra.xml" })
+            {
+                System.IO.File.Copy(Path.Combine(Dir, "org", name), Path.Combine(Dir, name), true);
+            }
+            TTSystem.LoadSettings();
+            Assert.True(TTSystem.CheckDBVersionAndEmpFind());
+        }
+
+        internal static string File(string name)
+        {
+            return Path.Combine(Dir, name);
+        }
+    }
+
+    // Answers the forms, dialogs and message boxes that an action opens, one answer a form, in order:
+    // a timer that runs inside the message loop hands each new top form to the next answer.
+    internal static class Dialogs
+    {
+        internal static void Answer(Action action, params Action<Form>[] answers)
+        {
+            int next = 0;
+            Form last = null;
+            Exception failure = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form top = null;
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Visible)
+                    {
+                        top = form;
+                    }
+                }
+                if (top == null || top == last || next >= answers.Length)
+                {
+                    return;
+                }
+                last = top;
+                Action<Form> answer = answers[next++];
+                // Answered from the message queue, not inside the tick, so that a dialog the answer
+                // opens gets its own ticks.
+                top.BeginInvoke((MethodInvoker) delegate
+                {
+                    try
+                    {
+                        answer(top);
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                        top.Close();
+                    }
+                });
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            if (failure != null)
+            {
+                throw new Exception("Answering a dialog failed", failure);
+            }
+            Assert.Equal(answers.Length, next);
+        }
+
+        // The text a form shows: a message box's message, else the form's caption.
+        internal static string Text(Form form)
+        {
+            System.Reflection.FieldInfo message = form.GetType().GetField("msgbox_text",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return message != null ? (string) message.GetValue(form) : form.Text;
+        }
+
+        // Runs a private handler of a form (a menu item's or button's Click) as the user's click does.
+        internal static void Click(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(target, new object[] { target, EventArgs.Empty });
+        }
+
+        // A private field of a form (a control, a list).
+        internal static T Field<T>(object target, string name)
+        {
+            return (T) target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                .GetValue(target);
+        }
+
+        // An answer that records the dialog's text and closes it with the given result.
+        internal static Action<Form> Close(DialogResult result, Action<Form> seen = null)
+        {
+            return form =>
+            {
+                if (seen != null)
+                {
+                    seen(form);
+                }
+                form.DialogResult = result;
+            };
+        }
+    }
+}
