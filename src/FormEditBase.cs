@@ -181,7 +181,15 @@ namespace TimeTrackMobile
 		{
 			if (DialogResult == DialogResult.OK && m_RSView != null)
 			{
-				Validate();
+				// Not Validate(): Mono leaves it empty. The focused control's bindings write
+				// themselves, as its validation would.
+				for (Control active = ActiveControl; active != null; active = active is ContainerControl ? ((ContainerControl)active).ActiveControl : null)
+				{
+					foreach (Binding binding in active.DataBindings)
+					{
+						binding.WriteValue();
+					}
+				}
 			}
 			base.OnClosing(e);
 		}

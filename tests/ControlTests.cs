@@ -1,0 +1,143 @@
+using System;
+using System.Data.SqlServerCe;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TimeTrackMobile.Tests
+{
+    // The program's own controls and forms written for issue 6, through the code that uses them.
+    public class ControlTests
+    {
+        // A tap on a row's check box, as OwnerDrawList gets it from the screen.
+        static void Tap(CheckListBox box, int row)
+        {
+            MouseEventArgs tap = new MouseEventArgs(MouseButtons.Left, 1, 3, row * box.ItemHeight + box.ItemHeight / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+            {
+                typeof(OwnerDrawList).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { tap });
+            }
+        }
+
+        // The user codes of contact 1 in its edit form (FormEditCli fills fldUserCode from the
+        // colname rows and binds it to cli column 4 through FieldCheckListBox), answered by one
+        // action on the shown list.
+        static void EditUserCodes(DBTask task, Action<FormEditBase, CheckListBox> answer)
+        {
+            SqlCeResultSet rs = null;
+            Dialogs.Answer(() => task.RecordEdit(null, new TableCli(), 1, ref rs, true, true, true, false, null),
+                form =>
+                {
+                    CheckListBox box = Dialogs.Field<CheckListBox>(form, "fldUserCode");
+                    Control page = box.Parent;
+                    while (!(page is TabPage))
+                    {
+                        page = page.Parent;
+                    }
+                    ((TabControl) page.Parent).SelectedTab = (TabPage) page;
+                    box.Focus();
+                    answer((FormEditBase) form, box);
+                });
+            if (rs != null)
+            {
+                rs.Dispose();
+            }
+        }
+
+        [Fact]
+        public void CheckedUserCodeRowsBecomeTheStoredCodeAndBack()
+        {
+            TestHome.Fresh();
+            using (DBTask task = new DBTask())
+            {
+                string[] rows = null;
+                EditUserCodes(task, (form, box) =>
+                {
+                    rows = box.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                    Tap(box, 0);
+                    Tap(box, 2);
+                    Dialogs.Click(form, "buttOK_Click");
+                });
+                Assert.Equal(new[] { "Code 1", "Code 2", "Code 3", "Code 4" }, rows);
+                SqlCeResultSet saved = null;
+                Assert.True(task.RecordEdit(null, new TableCli(), 1, ref saved, false, false, true, false, null));
+                Assert.Equal(5L, saved.GetInt64(TableCli.EDIT_CODE));
+
+                saved.SetInt64(TableCli.EDIT_CODE, 6);
+                saved.Update();
+                bool[] shown = null;
+                EditUserCodes(task, (form, box) =>
+                {
+                    shown = Enumerable.Range(0, 4).Select(box.CheckedAt).ToArray();
+                    form.DialogResult = DialogResult.Cancel;
+                });
+                Assert.Equal(new[] { false, true, true, false }, shown);
+            }
+        }
+
+        [Fact]
+        public void ComboCloneIndexChangeMovesTheDateRange()
+        {
+            TestHome.Fresh();
+            // As FormListTrans.InitDateRangeHandler builds it.
+            ComboClone combo = new ComboClone();
+            Label time = new Label();
+            DateRangeHandler range = new DateRangeHandler(combo, true, new ImageButton(), new ImageButton(), time);
+            int raised = 0;
+            combo.SelectedIndexChanged += delegate { raised++; };
+            DateTime today = TTSystem.DateTime2DayStart(DateTime.Now);
+            Assert.Equal(today, range.StartDateTime);
+            Assert.Equal(today.AddDays(1), range.StopDateTime);
+
+            combo.SelectedIndex = 3; // yesterday
+            Assert.Equal(1, raised);
+            Assert.Equal(today.AddDays(-1), range.StartDateTime);
+            Assert.Equal(today, range.StopDateTime);
+            Assert.EndsWith(Properties.Resources.strTRYesterday, time.Text);
+
+            combo.SelectedIndex = 5; // this week
+            Assert.Equal(2, raised);
+            Assert.Equal(7, (range.StopDateTime - range.StartDateTime).TotalDays);
+            Assert.InRange(today, range.StartDateTime, range.StopDateTime.AddDays(-1));
+
+            combo.SelectedIndex = 5;
+            Assert.Equal(2, raised);
+        }
+
+        [Fact]
+        public void FindSelectsTheTransactionWithTheTextAndAsksWhenNothingMatches()
+        {
+            TestHome.Fresh();
+            long alpha = ProgramRows.NewTrans("Alpha meeting");
+            long beta = ProgramRows.NewTrans("Beta review");
+            long found = -1, foundAgain = -1, afterMiss = 0;
+            string asked = null;
+            Dialogs.Answer(() => Application.Run(TTSystem.SetMainForm(new FormListTrans())),
+                main =>
+                {
+                    FormListTrans list = (FormListTrans) main;
+                    Assert.Equal(2, list.TransList.Items.Count);
+                    Dialogs.Click(list, "miFind_Click");
+                    FormRecordListFind find = Application.OpenForms.OfType<FormRecordListFind>().Single();
+                    Dialogs.Field<TextBox>(find, "txtFind").Text = "REVIEW";
+                    Dialogs.Click(find, "buttFind_Click");
+                    found = list.TransList.SelRecPK;
+                    Dialogs.Field<TextBox>(find, "txtFind").Text = "meeting";
+                    Dialogs.Click(find, "buttFind_Click");
+                    foundAgain = list.TransList.SelRecPK;
+                    Dialogs.Field<TextBox>(find, "txtFind").Text = "no such text";
+                    Dialogs.Click(find, "buttFind_Click");
+                    afterMiss = list.TransList.SelectedIndex;
+                    Dialogs.Click(find, "buttCancel_Click");
+                    Dialogs.Click(list, "miExit_Click");
+                },
+                Dialogs.Close(DialogResult.No, box => asked = Dialogs.Text(box)),
+                Dialogs.Close(DialogResult.Yes));
+            Assert.Equal(beta, found);
+            Assert.Equal(alpha, foundAgain);
+            Assert.Equal(Properties.Resources.ttctrlQNotFound, asked);
+            Assert.Equal(-1, afterMiss);
+        }
+    }
+}
