@@ -478,7 +478,7 @@ namespace TimeTrackMobile
             // 
             // imageButton1
             // 
-            this.imageButton1.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.imageButton1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
             this.imageButton1.Checked = false;
             this.imageButton1.DisabledImage = null;
             this.imageButton1.HostedInContainer = true;
@@ -496,7 +496,7 @@ namespace TimeTrackMobile
             // fldText
             // 
             this.fldText.Align = System.Drawing.StringAlignment.Near;
-            this.fldText.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.fldText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
             this.fldText.HostedInContainer = true;
             this.fldText.Location = new System.Drawing.Point(0, 0);
             this.fldText.MaxLength = -1;

@@ -116,15 +116,15 @@ namespace TimeTrackMobile
             // Guarded because a device may report no page file, which would divide by zero. The
             // physical and virtual percentages have no such guard.
             if (memStatus.TotalPageFile > 0)
-                pagefileload = (memStatus.AvailablePageFile * 100) / memStatus.TotalPageFile;
+                pagefileload = ((long)memStatus.AvailablePageFile * 100) / memStatus.TotalPageFile;
 
             StringBuilder infoText = new StringBuilder(100);
             infoText.Append(Properties.Resources.strMemPhys).Append("\r\n").Append(AvailPhysical).Append(" / ").Append(
                                 TotalPhysical).Append(" MB (").Append(
-                                (memStatus.AvailablePhysical * 100) / memStatus.TotalPhysical).Append(" %)\r\n");
+                                ((long)memStatus.AvailablePhysical * 100) / memStatus.TotalPhysical).Append(" %)\r\n");
             infoText.Append(Properties.Resources.strMemVirt).Append("\r\n").Append(AvailVirtual).Append(" / ").Append(
                                 TotalVirtual).Append(" MB (").Append(
-                                (memStatus.AvailableVirtual * 100) / memStatus.TotalVirtual).Append(" %)\r\n");
+                                ((long)memStatus.AvailableVirtual * 100) / memStatus.TotalVirtual).Append(" %)\r\n");
             infoText.Append(Properties.Resources.strMemPage).Append("\r\n").Append(AvailPF).Append(" / ").Append(
                                 TotalPF).Append(" MB (").Append(
                                 pagefileload).Append(" %)\r\n");

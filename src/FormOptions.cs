@@ -201,7 +201,7 @@ namespace TimeTrackMobile
             this.cmbFontName.SetDataSource(new string[] { "Courier New", "Tahoma" });
             // If the stored font name or size is not in these fixed lists, the first entry is
             // selected. The form then still opens with a valid choice.
-            int index = this.cmbFontName.Items.IndexOf(TTSystem.Font.Name);
+            int index = this.cmbFontName.Items.IndexOf(TTSystem.Font.OriginalFontName);
             if (index >= 0)
             {
                 this.cmbFontName.SelectedIndex = index;

@@ -482,7 +482,7 @@ namespace TimeTrackMobile {
 			}
 			set {
 				m_Font = value;
-				PersistentSettings.SetValue(m_PersistKeyData[(int)PersistKeyEnum.KEY_FONTNAME].Key, m_Font.Name);
+				PersistentSettings.SetValue(m_PersistKeyData[(int)PersistKeyEnum.KEY_FONTNAME].Key, m_Font.OriginalFontName);
 				PersistentSettings.SetValue(m_PersistKeyData[(int) PersistKeyEnum.KEY_FONTSIZE].Key, Convert.ToString(m_Font.Size));
 			}
 		}
@@ -1734,7 +1734,8 @@ namespace TimeTrackMobile {
 		static internal void Execute(string str, EXECUTE_TYPE ExecType) {
 			try {
 				if (FieldBase.HasData(str)) {
-					System.Diagnostics.Process.Start(ExecutePrependProtocol(str, ExecType), string.Empty);
+					// Mono cannot shell-execute here: the desktop's opener gets the URL or file (paths with '/').
+					System.Diagnostics.Process.Start("xdg-open", "\"" + ExecutePrependProtocol(str, ExecType).Replace('\\', '/') + "\"");
 				}
 			} catch (Exception excep) {
 				ShowException(excep);

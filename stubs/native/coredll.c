@@ -3,8 +3,9 @@
  * calls that TimeTrackMobile makes through [DllImport] (TTSystem.cs, Win32Helper.cs).
  * Mono maps those library names to this one (libcoredll.so) by <dllmap> in the exe's config.
  * This host has no Windows windows, soft input panel or keyboard driver: GlobalMemoryStatus and
- * GetDiskFreeSpaceEx answer from this machine, FindWindow finds nothing, GradientFill paints
- * nothing and reports success, the rest return without effect.
+ * GetDiskFreeSpaceEx answer from this machine (memory figures too large for the device's 32-bit
+ * fields are scaled down with their total, so free / total stays true), FindWindow finds
+ * nothing, GradientFill paints nothing and reports success, the rest return without effect.
  *
  * Build: gcc -shared -fPIC -o libcoredll.so stubs/native/coredll.c
  */
@@ -27,9 +28,9 @@ typedef struct {
     int32_t AvailableVirtual;
 } MemoryStatus;
 
-static int32_t clamp(unsigned long long bytes)
+static int32_t scaled(unsigned long long bytes, unsigned long long total)
 {
-    return bytes > INT_MAX ? INT_MAX : (int32_t)bytes;
+    return total > INT_MAX ? (int32_t)((double)bytes / (double)total * INT_MAX) : (int32_t)bytes;
 }
 
 void GlobalMemoryStatus(MemoryStatus *ms)
@@ -53,12 +54,12 @@ void GlobalMemoryStatus(MemoryStatus *ms)
     if (avail > total) avail = total;
 
     ms->MemoryLoad = total ? (int32_t)(100 - avail * 100 / total) : 0;
-    ms->TotalPhysical = clamp(total);
-    ms->AvailablePhysical = clamp(avail);
-    ms->TotalPageFile = clamp(total + swapTotal);
-    ms->AvailablePageFile = clamp(avail + swapFree);
-    ms->TotalVirtual = clamp(total + swapTotal);
-    ms->AvailableVirtual = clamp(avail + swapFree);
+    ms->TotalPhysical = scaled(total, total);
+    ms->AvailablePhysical = scaled(avail, total);
+    ms->TotalPageFile = scaled(total + swapTotal, total + swapTotal);
+    ms->AvailablePageFile = scaled(avail + swapFree, total + swapTotal);
+    ms->TotalVirtual = scaled(total + swapTotal, total + swapTotal);
+    ms->AvailableVirtual = scaled(avail + swapFree, total + swapTotal);
 }
 
 BOOL GetDiskFreeSpaceEx(const char *directory, uint64_t *freeToCaller, uint64_t *total,
