@@ -173,22 +173,28 @@ namespace TimeTrackMobile
 		}
 
 		/// <summary>
-		/// Subclasses compare the row with their controls before they call this. The focused
-		/// control's binding writes its value to the row only when the control is validated, which a
-		/// menu click does not do, so OK validates it here; then the Closing handlers run.
+		/// Subclasses compare the row with their controls before they call this. A control's
+		/// binding writes its value to the row only when the control is validated, which a menu
+		/// click does not do for the focused one, so OK validates the controls here; then it writes
+		/// the row (a new one too, which DBTask.RecordNew does not update): a name that is not
+		/// unique is refused with the program's message and the form stays open. Then the Closing
+		/// handlers run.
 		/// </summary>
 		protected override void OnClosing(CancelEventArgs e)
 		{
 			if (DialogResult == DialogResult.OK && m_RSView != null)
 			{
-				// Not Validate(): Mono leaves it empty. The focused control's bindings write
-				// themselves, as its validation would.
-				for (Control active = ActiveControl; active != null; active = active is ContainerControl ? ((ContainerControl)active).ActiveControl : null)
+				// Not Validate(): Mono leaves it empty, and Mono does not validate a UserControl
+				// that had the focus itself (LinkLabel, CheckListBox) when the focus leaves it.
+				ValidateChildren(ValidationConstraints.None);
+				try
 				{
-					foreach (Binding binding in active.DataBindings)
-					{
-						binding.WriteValue();
-					}
+					m_RS.Update();
+				}
+				catch (SqlCeException ex)
+				{
+					DBTask.ShowSqlError(ex);
+					e.Cancel = true;
 				}
 			}
 			base.OnClosing(e);

@@ -88,6 +88,7 @@ namespace TimeTrackMobile
 		{
 			// Commits the pending edit in the text box to the current row; skipping this loses the
 			// last typed name.
+			ValidateChildren(); // Mono's EndCurrentEdit does not take the box's text first, as .NET's does
 			if (m_ResultSet != null)
 				this.BindingContext[m_ResultSet].EndCurrentEdit();
 		}
@@ -160,6 +161,7 @@ namespace TimeTrackMobile
 					lstbxGroups.ValueMember = tableActive.ListValueMember();
 					lstbxGroups.DisplayMember = tableActive.ListDisplayMember();
 
+					if (m_ResultSet != null) this.BindingContext[m_ResultSet].EndCurrentEdit(); // the rename typed in the register left
 					m_ResultSet = m_DBTask.ExecuteResultSet(cmdRsSel, DBTask.DBTASK_RS_TYPE.NORM, true);
 
 					// Old bindings must go before the new result set is bound, or the box would
