@@ -236,7 +236,7 @@ namespace TimeTrackMobile
 					}
 					// Execute creates the writer here and closes it in the finally block, so the
 					// HTML writers below only work while Execute is running.
-					m_StreamWriter = new StreamWriter(Stream, Encoding.Default);
+					m_StreamWriter = new StreamWriter(Stream, Encoding.GetEncoding("iso-8859-1"));
 
 					// GetReader must run before any HTML writer, because it is the only place that
 					// creates m_Buffer, which HTMLWriteCSS and HTMLWriteOneCell reuse. If the

@@ -320,7 +320,7 @@ namespace TimeTrackMobile {
 		}
 
 		internal static string GetDBFileName() {
-			return m_HomePath + @"\" + m_DBName + m_DBExtension;
+			return Path.Combine(m_HomePath, m_DBName + m_DBExtension);
 		}
 
 		internal static string GetDBTempFileName() {
