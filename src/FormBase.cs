@@ -113,6 +113,19 @@ namespace TimeTrackMobile
             }
         }
 
+        /// <summary>
+        /// Mono's ShowDialog keeps the result of the form's last showing; a reused dialog starts
+        /// without one, as on the device, so closing it by the window's close button is no OK.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && !Visible)
+            {
+                DialogResult = DialogResult.None;
+            }
+            base.SetVisibleCore(value);
+        }
+
         internal static void DisposeObject (IDisposable obj)
         {
             if (obj != null)

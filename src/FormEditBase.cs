@@ -201,6 +201,30 @@ namespace TimeTrackMobile
 		}
 
 		/// <summary>
+		/// Mono binds a control, and validates it, only once the control has a window; the controls
+		/// on the pages not shown yet and the hidden ones (FormEditTrans: task type, unit, timer
+		/// flag) have none: they get theirs before the Load handlers bind them.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			CreateHandles(this);
+			foreach (TabPage page in new TabPage[] {tabPage1, tabPage2, tabPage3, tabPage4, tabPage5})
+			{
+				CreateHandles(page);
+			}
+			base.OnLoad(e);
+		}
+
+		private static void CreateHandles(Control parent)
+		{
+			foreach (Control ctrl in parent.Controls)
+			{
+				IntPtr handle = ctrl.Handle;
+				CreateHandles(ctrl);
+			}
+		}
+
+		/// <summary>
 		/// Load binds the controls again each time the form is shown, and the caller disposes the
 		/// row after the dialog, so the bindings are dropped once the Closed handlers have run.
 		/// </summary>

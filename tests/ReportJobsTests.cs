@@ -16,6 +16,14 @@ namespace TimeTrackMobile.Tests
     {
         private static readonly Encoding Latin1 = Encoding.GetEncoding("iso-8859-1");
 
+        // Mono's file dialog opens in the folder of its last use, which it keeps in this file; one
+        // that is gone (an earlier run's home) leaves it on its Desktop view, where a typed path is
+        // not opened.
+        static ReportJobsTests()
+        {
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono/mwf_config"));
+        }
+
         [Fact]
         public void ReportOfTodayPerContactHoldsItsRowsAndSumsIsSavedAndMarksThemInvoiced()
         {

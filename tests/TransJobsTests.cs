@@ -1,0 +1,702 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlServerCe;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TimeTrackMobile.Tests
+{
+    // Issue 11: transactions and plannings in the main window (FormListTrans, FormEditTrans and the
+    // dialogs they open), behind the licence check as Program.RunProgram runs it; the rules they
+    // rest on (price priority, rounding, the range moves of the date range bar).
+    public class TransJobsTests
+    {
+        private static readonly DateTime Today = DateTime.Today;
+
+        #region data made through the program's tables
+        private long m_Acme, m_Ann, m_Design, m_Drive;
+
+        // A contact (discount 10 %, price list 2) with one object, a time task with 600 in price
+        // list 2 and a distance task (km, 2 a unit), made as the program makes new rows.
+        private void Fresh()
+        {
+            TestHome.Fresh();
+            // Each main window adds its Edit handler to this static event; only this test's
+            // window may answer it.
+            typeof(FormRecordListFind).GetField("OnEditClick", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            TTSystem.TimerOnNew = false;
+            m_Acme = New(new TableCli(), null, rs =>
+            {
+                rs.SetString(TableCli.EDIT_NAME, "Acme");
+                rs.SetString(TableCli.EDIT_DISCOUNT, "10");
+                rs.SetInt16(TableCli.EDIT_PRICELIST, 2);
+            });
+            m_Ann = New(new TableAtt(), new object[] { m_Acme }, rs => rs.SetString(TableAtt.COL.Caption, "Ann"));
+            m_Design = New(new TableSer(), null, rs =>
+            {
+                rs.SetString(TableSer.EDIT_NAME, "Design");
+                rs.SetString(TableSer.EDIT_PRICE2, "600");
+            });
+            m_Drive = New(new TableSer(), null, rs =>
+            {
+                rs.SetString(TableSer.EDIT_NAME, "Drive");
+                rs.SetString(TableSer.EDIT_TYPE, "D");
+                rs.SetString(TableSer.EDIT_UNIT, "km");
+                rs.SetString(TableSer.EDIT_PRICE0, "2");
+            });
+        }
+
+        private static long New(TableBase table, object[] defaults, Action<SqlCeResultSet> set)
+        {
+            DBTask task = new DBTask();
+            try
+            {
+                long nr = -1;
+                SqlCeResultSet rs = null;
+                table.DefaultValues = defaults;
+                Assert.True(task.RecordNew(null, table, ref nr, ref rs, false));
+                set(rs);
+                rs.Update();
+                rs.Dispose();
+                return nr;
+            }
+            finally
+            {
+                task.ConnClose();
+            }
+        }
+
+        // A transaction or planning as the main window's New inserts it (DoNewAnyTrans).
+        private static long NewTrans(bool plan, DateTime start, DateTime stop, string comment, bool template = false)
+        {
+            object[] values = { plan ? 1 : 0, 1L, 1L, 1L, TTSystem.EmpNr, TTSystem.DateTime2SqlString(start),
+                TTSystem.DateTime2SqlString(stop), comment, "Work", -1L, null, '0', '0', template ? '1' : '0', '1' };
+            return New(new TableTrans(false, null), values, rs => { });
+        }
+
+        private static SqlCeResultSet Row(string table, long nr)
+        {
+            DBTask task = new DBTask();
+            SqlCeResultSet rs = task.ExecuteResultSet(nr, table, DBTask.DBTASK_RS_TYPE.READER, true);
+            task.ConnClose();
+            Assert.True(rs.Read());
+            return rs;
+        }
+
+        private static List<long> TransNrs()
+        {
+            List<long> nrs = new List<long>();
+            DBTask task = new DBTask();
+            using (SqlCeResultSet rs = task.ExecuteResultSet("SELECT nr FROM trans ORDER BY nr", DBTask.DBTASK_RS_TYPE.READER, true))
+            {
+                while (rs.Read())
+                {
+                    nrs.Add(rs.GetInt64(0));
+                }
+            }
+            task.ConnClose();
+            return nrs;
+        }
+        #endregion
+
+        #region the main window
+        private int m_Depth;
+        private Exception m_Failure;
+
+        // Runs the main window as Program.RunProgram does and answers, in order, the main window
+        // (steps made with Step) and the forms and boxes the steps open; the Last step exits. A
+        // step follows a form or box, as the main window is answered only when it is on top again.
+        private void Main(params Action<Form>[] answers)
+        {
+            List<Action<Form>> all = new List<Action<Form>>(answers);
+            all.Add(Dialogs.Close(DialogResult.Yes));
+            Dialogs.Answer(() => Application.Run(TTSystem.SetMainForm(new FormListTrans())), all.ToArray());
+            if (m_Failure != null)
+            {
+                throw new Exception("A step in the main window failed", m_Failure);
+            }
+        }
+
+        // A step in the main window. The window is on top again once a dialog is hidden, which can
+        // be before the step that opened the dialog has returned: a step waits for that one.
+        private Action<Form> Step(Action<FormListTrans> work)
+        {
+            return Later(form => work((FormListTrans)form), true);
+        }
+
+        // The answer to a form the program opened, given once the form has loaded: Mono maps the
+        // window, and may run the answer, before the form's Load.
+        private Action<Form> On(Action<Form> work)
+        {
+            return Later(work, false);
+        }
+
+        private Action<Form> Later(Action<Form> work, bool isStep)
+        {
+            Action<Form> run = null;
+            run = form =>
+            {
+                Timer later = new Timer();
+                later.Interval = 50;
+                later.Tick += delegate
+                {
+                    later.Dispose();
+                    if (isStep && m_Depth > 0)
+                    {
+                        run(form);
+                        return;
+                    }
+                    m_Depth += isStep ? 1 : 0;
+                    try
+                    {
+                        work(form);
+                    }
+                    catch (Exception e)
+                    {
+                        m_Failure = m_Failure ?? e;
+                        form.Close();
+                    }
+                    finally
+                    {
+                        m_Depth -= isStep ? 1 : 0;
+                    }
+                };
+                later.Start();
+            };
+            return run;
+        }
+
+        private Action<Form> Last(Action<FormListTrans> work)
+        {
+            return Step(main => { work(main); Dialogs.Click(main, "miExit_Click"); });
+        }
+
+        private static List<string> Comments(FormListTrans main)
+        {
+            List<string> comments = new List<string>();
+            for (int i = 0; i < main.TransList.Items.Count; i++)
+            {
+                comments.Add(main.TransList.GetDataRow(i)[TableTrans.LIST_COMMENT].Str);
+            }
+            return comments;
+        }
+
+        private static void Select(FormListTrans main, string comment)
+        {
+            main.TransList.SelectedIndex = Comments(main).IndexOf(comment);
+        }
+
+        private static void Press(Form form, string button)
+        {
+            ImageButton butt = Dialogs.Field<ImageButton>(form, button);
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(butt, new object[] { EventArgs.Empty });
+        }
+
+        private static void Menu(Form form, string item)
+        {
+            Dialogs.Field<MenuItem>(form, item).PerformClick();
+        }
+
+        // Picks the row with this key in a FormListGeneral opened to select a contact or task.
+        private Action<Form> Pick(long nr)
+        {
+            return On(list =>
+            {
+                Dialogs.Field<RecordList>(list, "recordList").SelRecPK = nr;
+                Dialogs.Click(list, "buttOK_Click");
+            });
+        }
+
+        private Action<Form> PickTime(int hour, int minute)
+        {
+            return On(picker =>
+            {
+                Dialogs.Field<NumericUpDown>(picker, "udHour").Value = hour;
+                Dialogs.Field<NumericUpDown>(picker, "udMinute").Value = minute;
+                Dialogs.Click(picker, "buttOK_Click");
+            });
+        }
+        #endregion
+
+        #region jobs
+        [Fact]
+        public void NewTransactionIsSavedFromTheFormAndListedForItsDayWithThePriceOfTheRules()
+        {
+            Fresh();
+            string amount = null;
+            FormListTrans window = null;
+            Main(Step(main => { window = main; Dialogs.Click(main, "buttNewNormTrans_Click"); }),
+                On(edit => Dialogs.Field<ComboList>(edit, "fldCli").SelectedIndex = 0),
+                Pick(m_Acme),
+                On(edit =>
+                {
+                    Dialogs.Field<ComboList>(edit, "fldAtt").SelectedValue = m_Ann;
+                    Dialogs.Click(edit, "fldSer_Click");
+                }),
+                Pick(m_Design),
+                On(edit => Dialogs.Click(edit, "fldStart_Click")),
+                PickTime(9, 0),
+                On(edit => Dialogs.Click(edit, "fldStop_Click")),
+                PickTime(11, 30),
+                On(edit => Dialogs.Click(edit, "fldPause_Click")),
+                PickTime(0, 30),
+                On(edit =>
+                {
+                    amount = Dialogs.Field<Label>(edit, "txtSumAmount").Text;
+                    Dialogs.Field<TextBox>(edit, "fldComment").Text = "Drawings";
+                    // the signature, drawn on the Notes page
+                    Signature pad = Dialogs.Field<Signature>(edit, "fldImage");
+                    Dialogs.Field<TabControl>(edit, "tabCtrl").SelectedTab = (TabPage)pad.Parent.Parent;
+                    foreach (string stroke in new[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" })
+                    {
+                        typeof(Signature).GetMethod(stroke, BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(pad, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 10 + stroke.Length, 0) });
+                    }
+                    Dialogs.Click(edit, "buttOK_Click");
+                }),
+                Last(main =>
+                {
+                    Assert.Equal(new[] { "Drawings" }, Comments(main));
+                    RecordList.DataRow listed = main.TransList.GetDataRow(0);
+                    Assert.Equal("Acme", listed[TableTrans.LIST_FK_CLI_NAME].Str);
+                    Assert.Equal("Ann", listed[TableTrans.LIST_FK_ATT_NAME].Str);
+                    Assert.Equal("Design", listed[TableTrans.LIST_SERNAME].Str);
+                    Assert.Equal(TTSystem.Seconds2String(7200) + "   " + TTSystem.Seconds2String(7200) + " (1)", Dialogs.Field<Label>(main, "lblSum").Text);
+                }));
+            // 2 hours at 600 (price list 2 of the contact) less the contact's 10 %
+            Assert.Equal(TTSystem.Decimal2CurrencyString((FixedDecimal)1080m), amount);
+            using (SqlCeResultSet rs = Row("trans", TransNrs()[0]))
+            {
+                Assert.Equal(m_Acme, rs.GetInt64(TableTrans.EDIT_CLI_NR));
+                Assert.Equal(m_Ann, rs.GetInt64(TableTrans.EDIT_ATT_NR));
+                Assert.Equal(m_Design, rs.GetInt64(TableTrans.EDIT_SER_NR));
+                Assert.Equal(600m, rs.GetDecimal(TableTrans.EDIT_SERPRICE));
+                Assert.Equal(10m, rs.GetDecimal(TableTrans.EDIT_SERDISCOUNT));
+                Assert.Equal(Today.AddHours(9), rs.GetDateTime(TableTrans.EDIT_START));
+                Assert.Equal(Today.AddHours(11.5), rs.GetDateTime(TableTrans.EDIT_STOP));
+                Assert.Equal(1800, rs.GetInt32(TableTrans.EDIT_PAUSETIME));
+                Assert.Equal(7200, rs.GetInt64(TableTrans.EDIT_DEBQUANTITY));
+                Assert.NotEmpty((byte[])rs.GetValue(TableTrans.EDIT_DRAWING));
+            }
+        }
+
+        [Fact]
+        public void NewPlanningTakesTheDistanceFromTheMeterFieldsAndThePlanningViewListsOnlyPlannings()
+        {
+            Fresh();
+            NewTrans(false, Today.AddHours(8), Today.AddHours(9), "work");
+            List<string> plannings = null, transactions = null, all = null;
+            Main(Step(main => Dialogs.Click(main, "buttNewPlanTrans_Click")),
+                On(edit => Dialogs.Click(edit, "fldSer_Click")),
+                Pick(m_Drive),
+                On(edit =>
+                {
+                    Dialogs.Field<TextBox>(edit, "fldUser1").Text = "1000";
+                    Dialogs.Field<TextBox>(edit, "fldUser2").Text = "1042";
+                    Dialogs.Field<TextBox>(edit, "fldComment").Text = "trip";
+                    Dialogs.Click(edit, "fldDebQuantity_Click");
+                }),
+                // the distance dialog's default is the difference of the meter readings
+                On(distance => Dialogs.Click(distance, "buttDefault_Click")),
+                On(edit => Dialogs.Click(edit, "buttOK_Click")),
+                Last(main =>
+                {
+                    Menu(main, "miViewPlanTrans");
+                    plannings = Comments(main);
+                    Menu(main, "miViewTrans");
+                    transactions = Comments(main);
+                    Menu(main, "miViewNoFilter");
+                    all = Comments(main);
+                }));
+            Assert.Equal(new[] { "trip" }, plannings);
+            Assert.Equal(new[] { "work" }, transactions);
+            Assert.Equal(2, all.Count);
+            using (SqlCeResultSet rs = Row("trans", TransNrs()[1]))
+            {
+                Assert.True(rs.GetBoolean(TableTrans.EDIT_C_IS_PLANTRANS));
+                Assert.Equal("D", rs.GetString(TableTrans.EDIT_SERTYPE));
+                Assert.Equal("km", rs.GetString(TableTrans.EDIT_SERUNIT));
+                Assert.Equal(42, rs.GetInt64(TableTrans.EDIT_DEBQUANTITY));
+                Assert.Equal("1000", rs.GetString(TableTrans.EDIT_USER1));
+                Assert.Equal("1042", rs.GetString(TableTrans.EDIT_USER2));
+                Assert.Equal(2m, rs.GetDecimal(TableTrans.EDIT_SERPRICE));
+            }
+        }
+
+        [Fact]
+        public void EditSavesTheChangedTimesAndCancelOrCloseKeepsTheRow()
+        {
+            Fresh();
+            long nr = NewTrans(false, Today.AddHours(8), Today.AddHours(9), "before");
+            Main(Step(main => { Select(main, "before"); Dialogs.Click(main, "buttEdit_Click"); }),
+                On(edit => Dialogs.Click(edit, "fldStop_Click")),
+                PickTime(10, 0),
+                On(edit => { Dialogs.Field<TextBox>(edit, "fldComment").Text = "after"; Dialogs.Click(edit, "buttOK_Click"); }),
+                Step(main => { Assert.Equal(new[] { "after" }, Comments(main)); Dialogs.Click(main, "buttEdit_Click"); }),
+                On(edit => { Dialogs.Field<TextBox>(edit, "fldComment").Text = "cancelled"; Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick(); }),
+                Step(main => Dialogs.Click(main, "buttEdit_Click")),
+                // closed by its window's close button after an earlier OK: not saved either
+                On(edit => { Dialogs.Field<TextBox>(edit, "fldComment").Text = "closed"; edit.Close(); }),
+                Last(main => { }));
+            using (SqlCeResultSet rs = Row("trans", nr))
+            {
+                Assert.Equal("after", rs.GetString(TableTrans.EDIT_COMMENT));
+                Assert.Equal(Today.AddHours(10), rs.GetDateTime(TableTrans.EDIT_STOP));
+            }
+        }
+
+        [Fact]
+        public void CopyWithChildrenAndCommentMakesTheRowsOnTheNextDay()
+        {
+            Fresh();
+            List<string> nextDay = null;
+            Main(Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit =>
+                {
+                    Dialogs.Field<TextBox>(edit, "fldComment").Text = "parent";
+                    Dialogs.Field<TabControl>(edit, "tabCtrl").SelectedIndex = 1;
+                    Dialogs.Click(edit, "buttNew_Click");
+                }),
+                Pick(m_Drive),
+                On(child => { Dialogs.Field<TextBox>(child, "fldComment").Text = "child"; Dialogs.Click(child, "buttOK_Click"); }),
+                On(edit => Dialogs.Click(edit, "buttOK_Click")),
+                Step(main => { Select(main, "parent"); Dialogs.Click(main, "buttCopy_Click"); }),
+                On(copy =>
+                {
+                    Assert.True(Dialogs.Field<CheckBox>(copy, "cbCopyChildTrans").Checked);
+                    Assert.True(Dialogs.Field<CheckBox>(copy, "cbCopyComment").Checked);
+                    Dialogs.Field<CheckBox>(copy, "cbShowEditForm").Checked = false;
+                    Dialogs.Click(copy, "buttOK_Click");
+                }),
+                Last(main => { Press(main, "buttNextNoTranslate"); nextDay = Comments(main); }));
+            Assert.Equal(new[] { "parent", "child" }, nextDay);
+            List<long> nrs = TransNrs();
+            Assert.Equal(4, nrs.Count);
+            using (SqlCeResultSet parent = Row("trans", nrs[0]), copy = Row("trans", nrs[2]), childCopy = Row("trans", nrs[3]))
+            {
+                Assert.Equal(parent.GetDateTime(TableTrans.EDIT_START).AddDays(1), copy.GetDateTime(TableTrans.EDIT_START));
+                Assert.True(copy.IsDBNull(TableTrans.EDIT_PRNT));
+                Assert.Equal(nrs[2], childCopy.GetInt64(TableTrans.EDIT_PRNT));
+                Assert.Equal("child", childCopy.GetString(TableTrans.EDIT_COMMENT));
+                Assert.Equal(m_Drive, childCopy.GetInt64(TableTrans.EDIT_SER_NR));
+            }
+        }
+
+        [Fact]
+        public void PlanningDoneAndMarkListedAsInvoicedSetTheirFlags()
+        {
+            Fresh();
+            long work = NewTrans(false, Today.AddHours(8), Today.AddHours(9), "work");
+            long plan = NewTrans(true, Today.AddHours(10), Today.AddHours(11), "plan");
+            string question = null;
+            Main(Step(main => { Select(main, "plan"); Dialogs.Click(main, "micPlanDone_Click"); Dialogs.Click(main, "miMarkAsInvoiced_Click"); }),
+                Dialogs.Close(DialogResult.Yes, box => question = Dialogs.Text(box)),
+                Last(main => { }));
+            Assert.Equal(Properties.Resources.strQMarkAsInvoiced, question);
+            using (SqlCeResultSet w = Row("trans", work), p = Row("trans", plan))
+            {
+                Assert.True(p.GetBoolean(TableTrans.EDIT_C_PLANTRANS_DONE));
+                Assert.True(w.GetBoolean(TableTrans.EDIT_C_INVOICED));
+                // plannings are not invoiced
+                Assert.False(p.GetBoolean(TableTrans.EDIT_C_INVOICED));
+            }
+        }
+
+        [Fact]
+        public void DeleteSelectedAndDeleteListedRemoveTheRowsAfterTheQuestion()
+        {
+            Fresh();
+            NewTrans(false, Today.AddHours(8), Today.AddHours(9), "one");
+            NewTrans(false, Today.AddHours(9), Today.AddHours(10), "two");
+            long tomorrow = NewTrans(false, Today.AddDays(1).AddHours(8), Today.AddDays(1).AddHours(9), "tomorrow");
+            List<string> left = null;
+            Main(Step(main => { Select(main, "one"); Dialogs.Click(main, "miDeleteSel_Click"); }),
+                Dialogs.Close(DialogResult.Yes),
+                Step(main => { left = Comments(main); Dialogs.Click(main, "miDeleteListed_Click"); }),
+                Dialogs.Close(DialogResult.Yes),
+                Last(main => { }));
+            Assert.Equal(new[] { "two" }, left);
+            Assert.Equal(new[] { tomorrow }, TransNrs());
+        }
+
+        [Fact]
+        public void StartTimerBooksTheGapAsPauseAndStopTimerStopsIt()
+        {
+            Fresh();
+            DateTime now = DateTime.Now;
+            now = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0);
+            long nr = NewTrans(false, now.AddMinutes(-20), now.AddMinutes(-10), "timed");
+            bool running = false;
+            Main(Last(main =>
+            {
+                // all dates, so that the row is listed just after midnight too
+                Dialogs.Field<ComboClone>(main, "cmbDateRange").SelectedIndex = 9;
+                Select(main, "timed");
+                Dialogs.Click(main, "micWork_Click");
+                running = Row("trans", nr).GetBoolean(TableTrans.EDIT_C_TIMER_RUNNING);
+                Dialogs.Click(main, "micPause_Click");
+            }));
+            Assert.True(running);
+            using (SqlCeResultSet rs = Row("trans", nr))
+            {
+                Assert.False(rs.GetBoolean(TableTrans.EDIT_C_TIMER_RUNNING));
+                DateTime stop = rs.GetDateTime(TableTrans.EDIT_STOP);
+                Assert.True(stop >= now);
+                // the time between the old stop and the start of the timer is a pause
+                Assert.Equal((long)(stop - now.AddMinutes(-10)).TotalSeconds, rs.GetInt32(TableTrans.EDIT_PAUSETIME));
+                Assert.Equal(600, rs.GetInt64(TableTrans.EDIT_DEBQUANTITY));
+            }
+        }
+
+        [Fact]
+        public void DateRangeBarListsTheRowsOfTheDayWeekMonthAndChosenDates()
+        {
+            Fresh();
+            DateTime[] days = { Today, Today.AddDays(1), Today.AddDays(40) };
+            foreach (DateTime day in days)
+            {
+                NewTrans(false, day.AddHours(8), day.AddHours(9), day.ToString("yyyy-MM-dd"));
+            }
+            int back = ((int)Today.DayOfWeek - (int)TTSystem.FirstDayOfWeek + 7) % 7;
+            // the month is the one of the week's first day, where the week range left the start
+            DateTime week = Today.AddDays(-back), month = week.AddDays(1 - week.Day);
+            Func<DateTime, DateTime, string[]> within = (from, to) =>
+                Array.ConvertAll(Array.FindAll(days, d => d >= from && d < to), d => d.ToString("yyyy-MM-dd"));
+            Dictionary<string, List<string>> seen = new Dictionary<string, List<string>>();
+            ComboClone range = null;
+            Main(Step(main =>
+                {
+                    range = Dialogs.Field<ComboClone>(main, "cmbDateRange");
+                    seen["today"] = Comments(main);
+                    Press(main, "buttNextNoTranslate");
+                    seen["next"] = Comments(main);
+                    Press(main, "buttPrevNoTranslate");
+                    seen["prev"] = Comments(main);
+                    range.SelectedIndex = 4;
+                    seen["week"] = Comments(main);
+                    range.SelectedIndex = 6;
+                    seen["month"] = Comments(main);
+                    range.SelectedIndex = 11;
+                }),
+                On(dates =>
+                {
+                    Dialogs.Field<DateTimePicker>(dates, "dtStart").Value = Today;
+                    Dialogs.Field<DateTimePicker>(dates, "dtStop").Value = Today.AddDays(40);
+                    Dialogs.Click(dates, "buttOK_Click");
+                }),
+                Last(main => seen["chosen"] = Comments(main)));
+            Assert.Equal(within(Today, Today.AddDays(1)), seen["today"]);
+            Assert.Equal(within(Today.AddDays(1), Today.AddDays(2)), seen["next"]);
+            Assert.Equal(seen["today"], seen["prev"]);
+            Assert.Equal(within(week, week.AddDays(7)), seen["week"]);
+            Assert.Equal(within(month, month.AddMonths(1)), seen["month"]);
+            Assert.Equal(within(Today, Today.AddDays(41)), seen["chosen"]);
+        }
+
+        [Fact]
+        public void ViewsAndTheFilterDialogListTheirKindsAndNoFilterListsAllOfTheRange()
+        {
+            Fresh();
+            NewTrans(false, Today.AddHours(8), Today.AddHours(9), "work");
+            NewTrans(true, Today.AddHours(10), Today.AddHours(11), "plan");
+            // templates are listed whatever their date
+            NewTrans(false, Today.AddDays(-30), Today.AddDays(-30), "template", true);
+            Dictionary<string, List<string>> seen = new Dictionary<string, List<string>>();
+            bool planChecked = false;
+            Main(Step(main =>
+                {
+                    Menu(main, "miViewTransTempl");
+                    seen["templates"] = Comments(main);
+                    Menu(main, "miViewPlanTransTempl");
+                    seen["planning templates"] = Comments(main);
+                    Menu(main, "miViewTrans");
+                    seen["transactions"] = Comments(main);
+                    Dialogs.Click(main, "miViewSetFilter_Click");
+                }),
+                On(filter => Dialogs.Click(filter, "buttPlanTrans_Click")),
+                Last(main =>
+                {
+                    seen["filter"] = Comments(main);
+                    planChecked = Dialogs.Field<MenuItem>(main, "miViewPlanTrans").Checked;
+                    Menu(main, "miViewNoFilter");
+                    seen["no filter"] = Comments(main);
+                }));
+            Assert.Equal(new[] { "template" }, seen["templates"]);
+            Assert.Empty(seen["planning templates"]);
+            Assert.Equal(new[] { "work" }, seen["transactions"]);
+            Assert.Equal(new[] { "plan" }, seen["filter"]);
+            Assert.True(planChecked);
+            Assert.Equal(new[] { "work", "plan" }, seen["no filter"]);
+        }
+
+        [Fact]
+        public void FindSelectsTheRowWithTheTextAndEditOpensIt()
+        {
+            Fresh();
+            NewTrans(false, Today.AddHours(8), Today.AddHours(9), "alpha");
+            NewTrans(false, Today.AddHours(9), Today.AddHours(10), "bravo");
+            string found = null, edited = null;
+            FormListTrans window = null;
+            Main(Step(main => { window = main; Dialogs.Click(main, "miFind_Click"); }),
+                On(find =>
+                {
+                    Dialogs.Field<TextBox>(find, "txtFind").Text = "BRAV";
+                    Dialogs.Click(find, "buttFind_Click");
+                    found = Comments(window)[window.TransList.SelectedIndex];
+                    Dialogs.Click(find, "buttEdit_Click");
+                }),
+                On(edit => { edited = Dialogs.Field<TextBox>(edit, "fldComment").Text; Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick(); }),
+                Last(main => { }));
+            Assert.Equal("bravo", found);
+            Assert.Equal("bravo", edited);
+        }
+        #endregion
+
+        #region rules
+        [Fact]
+        public void TransactionWithoutTaskTextIsRefusedWithTheProgramsMessage()
+        {
+            Fresh();
+            string refusal = null;
+            bool stayedOpen = false;
+            Main(Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit => Dialogs.Click(edit, "buttTextSer_Click")),
+                On(text => { Dialogs.Field<TextBox>(text, "txtValue").Text = ""; Dialogs.Click(text, "buttOK_Click"); }),
+                On(edit => Dialogs.Click(edit, "buttOK_Click")),
+                Dialogs.Close(DialogResult.OK, box => refusal = Dialogs.Text(box)),
+                On(edit => { stayedOpen = edit is FormEditTrans; Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick(); }),
+                Last(main => { }));
+            Assert.Equal(string.Format(Properties.Resources.ttctrlDataRequiredWithField, "fldSer"), refusal);
+            Assert.True(stayedOpen);
+            // the new row is taken back
+            Assert.Empty(TransNrs());
+        }
+
+        [Fact]
+        public void PriceComesFromTaskProjectContactOrPriceListInThatOrder()
+        {
+            Fresh();
+            long proj = New(new TableProj(), new object[] { m_Acme }, rs => rs.SetString(TableProj.EDIT_NAME, "Bridge"));
+            Func<long, long, long, string> price = (cli, prj, ser) =>
+            {
+                string p = null, d = null;
+                using (SqlCeResultSet c = Row("cli", cli), j = Row("proj", prj), s = Row("ser", ser))
+                {
+                    TTSystem.ComputeTransSerPrice(c, s, j, ref p, ref d);
+                }
+                return p + " " + d;
+            };
+            Func<decimal, decimal, string> expect = (p, d) => TTSystem.Decimal2CurrencyString((FixedDecimal)p) + " " + ((FixedDecimal)d).ToString("f");
+            Action<string, long, Action<SqlCeResultSet>> change = (table, nr, set) =>
+            {
+                SqlCeResultSet rs = null;
+                DBTask task = new DBTask();
+                Assert.True(task.RecordEdit(null, TableFor(table), nr, ref rs, false, false, false, false, null));
+                set(rs);
+                rs.Update();
+                rs.Dispose();
+                task.ConnClose();
+            };
+            // 4. the task's price in the contact's price list, the contact's discount
+            Assert.Equal(expect(600, 10), price(m_Acme, proj, m_Design));
+            // ... or in the project's price list when the project uses its own
+            change("proj", proj, rs => { rs.SetBoolean(TableProj.EDIT_C_USE_PRICELIST, true); rs.SetInt16(TableProj.EDIT_PRICELIST, 1); });
+            change("ser", m_Design, rs => rs.SetString(TableSer.EDIT_PRICE1, "500"));
+            Assert.Equal(expect(500, 10), price(m_Acme, proj, m_Design));
+            // 3. the contact's price for a time task
+            change("cli", m_Acme, rs => rs.SetString(TableCli.EDIT_PRICE, "700"));
+            Assert.Equal(expect(700, 10), price(m_Acme, proj, m_Design));
+            // 2. the project's price and discount before the contact's
+            change("proj", proj, rs => { rs.SetString(TableProj.EDIT_PRICE, "800"); rs.SetString(TableProj.EDIT_DISCOUNT, "5"); });
+            Assert.Equal(expect(800, 5), price(m_Acme, proj, m_Design));
+            // ... which counts for time tasks only: a distance task takes its price in the list
+            change("ser", m_Drive, rs => rs.SetString(TableSer.EDIT_PRICE1, "3"));
+            Assert.Equal(expect(3, 5), price(m_Acme, proj, m_Drive));
+            // 1. a task that is not billable has no price, and the project is passed over
+            change("ser", m_Design, rs => rs.SetBoolean(TableSer.EDIT_C_NO_DEB, true));
+            Assert.Equal(expect(0, 10), price(m_Acme, proj, m_Design));
+        }
+
+        private static TableBase TableFor(string name)
+        {
+            switch (name)
+            {
+                case "cli": return new TableCli();
+                case "proj": return new TableProj();
+                default: return new TableSer();
+            }
+        }
+
+        [Fact]
+        public void TimesAreRoundedToTheUsersStepAndOkOffersToRoundUp()
+        {
+            Assert.Equal(4500, TTSystem.RoundTimeUp(4200, 900));
+            Assert.Equal(-4500, TTSystem.RoundTimeUp(-4200, 900));
+            Assert.Equal(3600, TTSystem.RoundTimeDown(4200, 900));
+            Assert.Equal(new DateTime(2026, 3, 1, 10, 41, 0), TTSystem.TruncateDT2WholeMinutes(new DateTime(2026, 3, 1, 10, 41, 59)));
+
+            Fresh();
+            // the user's rounding step: 15 minutes
+            SqlCeResultSet emp = null;
+            DBTask task = new DBTask();
+            Assert.True(task.RecordEdit(null, TTSystem.TableEmp, TTSystem.EmpNr, ref emp, false, false, false, false, null));
+            emp.SetInt16(EmpColName.transround, 15);
+            emp.Update();
+            emp.Dispose();
+            task.ConnClose();
+            Assert.True(TTSystem.CheckDBVersionAndEmpFind());
+            Assert.Equal(900, TTSystem.EmpRoundSeconds);
+            DateTime roundedNow = TTSystem.GetNowAsDTRoundedDown(900);
+            Assert.True(roundedNow.Minute % 15 == 0 && roundedNow.Second == 0 && roundedNow <= DateTime.Now);
+
+            string question = null;
+            Main(Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit => Dialogs.Click(edit, "fldStart_Click")),
+                PickTime(9, 0),
+                On(edit => Dialogs.Click(edit, "fldStop_Click")),
+                PickTime(10, 10),
+                On(edit => Dialogs.Click(edit, "buttOK_Click")),
+                Dialogs.Close(DialogResult.Yes, box => question = Dialogs.Text(box)),
+                Last(main => { }));
+            Assert.Equal(Properties.Resources.strQRound, question);
+            using (SqlCeResultSet rs = Row("trans", TransNrs()[0]))
+            {
+                Assert.Equal(Today.AddHours(10.25), rs.GetDateTime(TableTrans.EDIT_STOP));
+                Assert.Equal(4500, rs.GetInt64(TableTrans.EDIT_DEBQUANTITY));
+            }
+        }
+
+        [Fact]
+        public void PreviousAndNextMoveWeeksAndMonthsOverTheirEnds()
+        {
+            TestHome.Fresh();
+            ComboClone combo = new ComboClone();
+            DateRangeHandler range = new DateRangeHandler(combo, true, new ImageButton(), new ImageButton(), new Label());
+            Func<string> span = () => range.StartDateTime.ToString("yyyy-MM-dd") + ".." + range.StopDateTime.ToString("yyyy-MM-dd");
+
+            range.GotoDate(new DateTime(2026, 12, 31));
+            combo.SelectedIndex = 4;
+            DateTime first = new DateTime(2026, 12, 31).AddDays(-(((int)DayOfWeek.Thursday - (int)TTSystem.FirstDayOfWeek + 7) % 7));
+            Assert.Equal(first.ToString("yyyy-MM-dd") + ".." + first.AddDays(7).ToString("yyyy-MM-dd"), span());
+            range.Next();
+            Assert.Equal(first.AddDays(7).ToString("yyyy-MM-dd") + ".." + first.AddDays(14).ToString("yyyy-MM-dd"), span());
+            range.Prev();
+            range.Prev();
+            Assert.Equal(first.AddDays(-7).ToString("yyyy-MM-dd") + ".." + first.ToString("yyyy-MM-dd"), span());
+
+            range.GotoDate(new DateTime(2027, 1, 31));
+            combo.SelectedIndex = 6;
+            Assert.Equal("2027-01-01..2027-02-01", span());
+            range.Prev();
+            Assert.Equal("2026-12-01..2027-01-01", span());
+            range.Next();
+            range.Next();
+            Assert.Equal("2027-02-01..2027-03-01", span());
+            range.GotoDate(new DateTime(2027, 2, 28));
+            range.Next();
+            Assert.Equal("2027-03-01..2027-03-02", span());
+        }
+        #endregion
+    }
+}
