@@ -13,6 +13,40 @@ namespace TimeTrackMobile
 	{
 		bool m_ShowScrollbar = true;
 
+		public ComboClone()
+		{
+			foreach (Control ctrl in Controls)
+			{
+				if (ctrl is ListBox)
+					ctrl.VisibleChanged += new EventHandler(List_VisibleChanged);
+			}
+		}
+
+		/// <summary>
+		/// As a combo box's, the dropped list lies on the form, under the box or, where the form
+		/// ends first (the date bar at its foot), above it; in the box's panel it would be cut off.
+		/// It is moved once the drop-down has been shown where the ComboList puts it.
+		/// </summary>
+		void List_VisibleChanged(object sender, EventArgs e)
+		{
+			Control list = (Control)sender;
+			Form form = FindForm();
+			if (list.Visible && form != null && list.Parent != form)
+			{
+				BeginInvoke((MethodInvoker)delegate
+				{
+					if (!list.Visible)
+						return;
+					Point at = form.PointToClient(Parent.PointToScreen(Location));
+					list.Parent = form;
+					list.Left = at.X;
+					list.Top = at.Y + Height + list.Height <= form.ClientSize.Height ? at.Y + Height : Math.Max(0, at.Y - list.Height);
+					list.BringToFront();
+					list.Focus();
+				});
+			}
+		}
+
 		public bool ShowButton
 		{
 			get { return !HideButton; }

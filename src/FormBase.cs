@@ -76,9 +76,39 @@ namespace TimeTrackMobile
             {
                 Translate();
                 m_Translated = true;
+                RaiseCheckStateChangedOnChecked(this);
             }
             // Fonts are set again on every load so font changes reach forms that are loaded again.
             Fontify();
+        }
+
+        /// <summary>
+        /// Mono raises CheckStateChanged when CheckState is set (a tap), not when Checked is (a
+        /// binding, the forms' code); the device raises it for both, and the forms act on it.
+        /// </summary>
+        private static void RaiseCheckStateChangedOnChecked(Control parent)
+        {
+            foreach (Control ctrl in parent.Controls)
+            {
+                if (ctrl is CheckBox)
+                {
+                    ((CheckBox)ctrl).CheckedChanged += new EventHandler(CheckBox_CheckedChanged);
+                }
+                RaiseCheckStateChangedOnChecked(ctrl);
+            }
+        }
+
+        private static void CheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            foreach (StackFrame frame in new StackTrace().GetFrames())
+            {
+                if (frame.GetMethod().Name == "set_CheckState")
+                {
+                    return;
+                }
+            }
+            typeof(CheckBox).GetMethod("OnCheckStateChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(sender, new object[] { e });
         }
 
         public event BeforeClosingEvent BeforeClosing

@@ -287,6 +287,11 @@ namespace TimeTrackMobile
 		// Called for both PocketPC and native CE systems
 		internal void OnMouseMove(MouseEventArgs eventArgs) 
 		{
+			// The device reports moves only while the stylus is down; a mouse reports them when
+			// it only passes over the list too, and those are no drag.
+			if (eventArgs.Button != MouseButtons.Left)
+				return;
+
 			// Finger movement is scaled by gain and divided by the pixels per record, so deltaY
 			// counts whole records. With gain 2, step 20 and a 15-pixel drag, deltaY is 30 / 20 =
 			// 1. Integer division drops the remainder, and the stored previous position moves only
@@ -301,7 +306,8 @@ namespace TimeTrackMobile
 				m_PrevMouseY = eventArgs.Y;		
 
 				// Update the row offset by scrolling. 
-    		    m_ScrollBar.Value -= deltaY;		
+				// A drag beyond the first or last record stops there.
+    		    m_ScrollBar.Value = Math.Max(m_ScrollBar.Minimum, Math.Min(m_ScrollBar.Maximum, m_ScrollBar.Value - deltaY));		
 				m_Gesture = THUMB_MOVE.VSCROLL;
 			}		
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlServerCe;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -103,6 +104,46 @@ namespace TimeTrackMobile.Tests
 
             combo.SelectedIndex = 5;
             Assert.Equal(2, raised);
+        }
+
+        [Fact]
+        public void DateBarListDropsOntoTheMainWindowAboveTheBar()
+        {
+            TestHome.Fresh();
+            Rectangle list = Rectangle.Empty, bar = Rectangle.Empty;
+            bool onForm = false;
+            Dialogs.Answer(() => Application.Run(TTSystem.SetMainForm(new FormListTrans())),
+                main =>
+                {
+                    ComboClone range = Dialogs.Field<ComboClone>(main, "cmbDateRange");
+                    ListBox dropped = (ListBox)typeof(ComboList).GetField("listBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(range);
+                    typeof(ComboList).GetMethod("ctrl_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(range, new object[] { range, EventArgs.Empty });
+                    Application.DoEvents();
+                    onForm = dropped.Visible && dropped.Parent == main;
+                    list = dropped.Bounds;
+                    bar = main.RectangleToClient(range.Parent.RectangleToScreen(range.Parent.ClientRectangle));
+                    Dialogs.Click(main, "miExit_Click");
+                },
+                Dialogs.Close(DialogResult.Yes));
+            Assert.True(onForm);
+            Assert.True(list.Top >= 0 && list.Bottom <= bar.Top, list + " above " + bar);
+        }
+
+        [Fact]
+        public void ListScrollsOnlyWhileTheButtonIsDownAndStopsAtItsEnds()
+        {
+            OwnerDrawList list = new CheckListBox();
+            ScrollBar bar = (ScrollBar)typeof(OwnerDrawList).GetField("m_vScroll", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+            Action<string, MouseButtons, int> mouse = (handler, button, y) => typeof(OwnerDrawList)
+                .GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(button, 1, 20, y, 0) });
+            // a mouse passing over the empty list
+            mouse("OnMouseMove", MouseButtons.None, 200);
+            // a drag down past the first record
+            mouse("OnMouseDown", MouseButtons.Left, 10);
+            mouse("OnMouseMove", MouseButtons.Left, 200);
+            mouse("OnMouseUp", MouseButtons.Left, 200);
+            Assert.Equal(bar.Minimum, bar.Value);
+            list.Dispose();
         }
 
         [Fact]

@@ -174,6 +174,8 @@ namespace TimeTrackMobile.Tests
                 list => Dialogs.Click(list, "buttNew_Click"),
                 ser =>
                 {
+                    // a new task is billable: its prices can be entered
+                    Assert.True(Dialogs.Field<TextBox>(ser, "fldPrice1").Enabled);
                     Enter(Dialogs.Field<TextBox>(ser, "fldDescription"), "Driving");
                     Pick(Dialogs.Field<ComboList>(ser, "fldType"), 4);
                     Pick(Dialogs.Field<ComboList>(ser, "fldBusarea"), 2);

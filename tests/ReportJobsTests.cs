@@ -338,7 +338,7 @@ namespace TimeTrackMobile.Tests
                         top = form;
                     }
                 }
-                if (top == null || answered.Contains(top) || next >= answers.Length)
+                if (top == null || answered.Contains(top) || next >= answers.Length || !Dialogs.Current(top))
                 {
                     return;
                 }

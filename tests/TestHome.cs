@@ -30,6 +30,13 @@ namespace TimeTrackMobile.Tests
             }
             TTSystem.LoadSettings();
             Assert.True(TTSystem.CheckDBVersionAndEmpFind());
+            // The program runs one message loop, the tests one each; Mono disposes the list's one
+            // progress box when the loop it is shown in ends, so a later test gets a new one.
+            System.Reflection.FieldInfo progress = typeof(RecordList).GetField("m_ModelessDlg", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            if (((Form)progress.GetValue(null)).IsDisposed)
+            {
+                progress.SetValue(null, new FormProgress(Properties.Resources.ttctrlLoading));
+            }
         }
 
         internal static string File(string name)
@@ -59,7 +66,7 @@ namespace TimeTrackMobile.Tests
                         top = form;
                     }
                 }
-                if (top == null || top == last || next >= answers.Length)
+                if (top == null || top == last || next >= answers.Length || !Current(top))
                 {
                     return;
                 }
@@ -95,6 +102,14 @@ namespace TimeTrackMobile.Tests
                 throw new Exception("Answering a dialog failed", failure);
             }
             Assert.Equal(answers.Length, next);
+        }
+
+        // The program's forms are answered once they are the current form, which their Load makes
+        // them and their closing undoes: a dialog that is closing, or not loaded yet, is not.
+        internal static bool Current(Form form)
+        {
+            return !(form is FormBase) || form == typeof(FormBase).GetField("m_CrntForm",
+                System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
         }
 
         // The text a form shows: a message box's message, else the form's caption.
