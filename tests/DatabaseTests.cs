@@ -105,6 +105,22 @@ namespace TimeTrackMobile.Tests
             return nr;
         }
 
+        // A new row through the program's table code (DBTask.RecordNew without a form), filled and written.
+        internal static long NewRow(TableBase table, object[] defaults, Action<SqlCeResultSet> fill)
+        {
+            using (DBTask db = new DBTask())
+            {
+                long nr = -1;
+                SqlCeResultSet rs = null;
+                table.DefaultValues = defaults;
+                Assert.True(db.RecordNew(null, table, ref nr, ref rs, false));
+                fill(rs);
+                rs.Update();
+                rs.Dispose();
+                return nr;
+            }
+        }
+
         // Every concrete Table* class of the program, made as the program makes it.
         internal static TableBase[] Tables()
         {

@@ -177,12 +177,12 @@ namespace TimeTrackMobile.Tests
         public void ContactMenuCallsTextsMailsAndOpensTheWebOfTheTransactionsContact()
         {
             TestHome.Fresh();
-            long cli = NewRow(new TableCli(), null, rs =>
+            long cli = ProgramRows.NewRow(new TableCli(), null, rs =>
             {
                 rs.SetString(TableCli.EDIT_NAME, "Acme");
                 rs.SetString(TableCli.EDIT_WWW, "www.acme.example");
             });
-            long att = NewRow(new TableAtt(), new object[] { cli }, rs =>
+            long att = ProgramRows.NewRow(new TableAtt(), new object[] { cli }, rs =>
             {
                 rs.SetString(TableAtt.EDIT_NAME, "Anna");
                 rs.SetString(TableAtt.EDIT_EMAIL, "anna@acme.example");
@@ -222,8 +222,8 @@ namespace TimeTrackMobile.Tests
         public void ContactMenuWithoutNumberAddressOrWebShowsTheProgramsMessage()
         {
             TestHome.Fresh();
-            long cli = NewRow(new TableCli(), null, rs => rs.SetString(TableCli.EDIT_NAME, "Bare"));
-            long att = NewRow(new TableAtt(), new object[] { cli }, rs => rs.SetString(TableAtt.EDIT_NAME, "Nobody"));
+            long cli = ProgramRows.NewRow(new TableCli(), null, rs => rs.SetString(TableCli.EDIT_NAME, "Bare"));
+            long att = ProgramRows.NewRow(new TableAtt(), new object[] { cli }, rs => rs.SetString(TableAtt.EDIT_NAME, "Nobody"));
             NewTrans(cli, att);
             string[] shown = new string[3];
             InMainWindow(main =>
@@ -269,29 +269,13 @@ namespace TimeTrackMobile.Tests
                 .Invoke(form, new object[] { box, new KeyEventArgs(Keys.A) });
         }
 
-        // A new row through the program's table code (DBTask.RecordNew without a form), filled and written.
-        static long NewRow(TableBase table, object[] defaults, Action<SqlCeResultSet> fill)
-        {
-            using (DBTask db = new DBTask())
-            {
-                long nr = -1;
-                SqlCeResultSet rs = null;
-                table.DefaultValues = defaults;
-                Assert.True(db.RecordNew(null, table, ref nr, ref rs, false));
-                fill(rs);
-                rs.Update();
-                rs.Dispose();
-                return nr;
-            }
-        }
-
         // Today's transaction for the contact and object, with the defaults the main window's New gives.
         static void NewTrans(long cli, long att)
         {
-            long proj = NewRow(new TableProj(), new object[] { cli }, rs => rs.SetString(TableProj.EDIT_NAME, "Support"));
-            long ser = NewRow(new TableSer(), null, rs => rs.SetString(TableSer.EDIT_NAME, "Service"));
+            long proj = ProgramRows.NewRow(new TableProj(), new object[] { cli }, rs => rs.SetString(TableProj.EDIT_NAME, "Support"));
+            long ser = ProgramRows.NewRow(new TableSer(), null, rs => rs.SetString(TableSer.EDIT_NAME, "Service"));
             string now = TTSystem.DateTime2SqlString(TTSystem.TruncateDT2WholeMinutes(DateTime.Now));
-            NewRow(new TableTrans(false, null),
+            ProgramRows.NewRow(new TableTrans(false, null),
                 new object[] { 0, cli, proj, ser, TTSystem.EmpNr, now, now, "", "Service", att, null, '0', '0', '0', '1' },
                 rs => { });
         }

@@ -26,19 +26,19 @@ namespace TimeTrackMobile.Tests
             // window may answer it.
             typeof(FormRecordListFind).GetField("OnEditClick", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             TTSystem.TimerOnNew = false;
-            m_Acme = New(new TableCli(), null, rs =>
+            m_Acme = ProgramRows.NewRow(new TableCli(), null, rs =>
             {
                 rs.SetString(TableCli.EDIT_NAME, "Acme");
                 rs.SetString(TableCli.EDIT_DISCOUNT, "10");
                 rs.SetInt16(TableCli.EDIT_PRICELIST, 2);
             });
-            m_Ann = New(new TableAtt(), new object[] { m_Acme }, rs => rs.SetString(TableAtt.COL.Caption, "Ann"));
-            m_Design = New(new TableSer(), null, rs =>
+            m_Ann = ProgramRows.NewRow(new TableAtt(), new object[] { m_Acme }, rs => rs.SetString(TableAtt.COL.Caption, "Ann"));
+            m_Design = ProgramRows.NewRow(new TableSer(), null, rs =>
             {
                 rs.SetString(TableSer.EDIT_NAME, "Design");
                 rs.SetString(TableSer.EDIT_PRICE2, "600");
             });
-            m_Drive = New(new TableSer(), null, rs =>
+            m_Drive = ProgramRows.NewRow(new TableSer(), null, rs =>
             {
                 rs.SetString(TableSer.EDIT_NAME, "Drive");
                 rs.SetString(TableSer.EDIT_TYPE, "D");
@@ -47,32 +47,12 @@ namespace TimeTrackMobile.Tests
             });
         }
 
-        private static long New(TableBase table, object[] defaults, Action<SqlCeResultSet> set)
-        {
-            DBTask task = new DBTask();
-            try
-            {
-                long nr = -1;
-                SqlCeResultSet rs = null;
-                table.DefaultValues = defaults;
-                Assert.True(task.RecordNew(null, table, ref nr, ref rs, false));
-                set(rs);
-                rs.Update();
-                rs.Dispose();
-                return nr;
-            }
-            finally
-            {
-                task.ConnClose();
-            }
-        }
-
         // A transaction or planning as the main window's New inserts it (DoNewAnyTrans).
         private static long NewTrans(bool plan, DateTime start, DateTime stop, string comment, bool template = false)
         {
             object[] values = { plan ? 1 : 0, 1L, 1L, 1L, TTSystem.EmpNr, TTSystem.DateTime2SqlString(start),
                 TTSystem.DateTime2SqlString(stop), comment, "Work", -1L, null, '0', '0', template ? '1' : '0', '1' };
-            return New(new TableTrans(false, null), values, rs => { });
+            return ProgramRows.NewRow(new TableTrans(false, null), values, rs => { });
         }
 
         private static SqlCeResultSet Row(string table, long nr)
@@ -577,7 +557,7 @@ namespace TimeTrackMobile.Tests
         public void PriceComesFromTaskProjectContactOrPriceListInThatOrder()
         {
             Fresh();
-            long proj = New(new TableProj(), new object[] { m_Acme }, rs => rs.SetString(TableProj.EDIT_NAME, "Bridge"));
+            long proj = ProgramRows.NewRow(new TableProj(), new object[] { m_Acme }, rs => rs.SetString(TableProj.EDIT_NAME, "Bridge"));
             Func<long, long, long, string> price = (cli, prj, ser) =>
             {
                 string p = null, d = null;
