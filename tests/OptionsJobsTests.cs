@@ -244,15 +244,7 @@ namespace TimeTrackMobile.Tests
         // the settings saved as RunProgram saves them after the window closes.
         static void InMainWindow(Action<FormListTrans> action, params Action<Form>[] dialogs)
         {
-            Action<Form>[] answers = new Action<Form>[dialogs.Length + 2];
-            answers[0] = main =>
-            {
-                action((FormListTrans) main);
-                Dialogs.Click(main, "miExit_Click");
-            };
-            dialogs.CopyTo(answers, 1);
-            answers[answers.Length - 1] = Dialogs.Close(DialogResult.Yes);
-            Dialogs.Answer(() => Application.Run(TTSystem.SetMainForm(new FormListTrans())), answers);
+            Dialogs.InMainWindow(action, false, dialogs);
             TTSystem.SaveSettings();
         }
 

@@ -302,76 +302,10 @@ namespace TimeTrackMobile.Tests
 
         // ------------------------------------------------------------------ dialogs
 
-        // The main window behind the licence check as Program.RunProgram runs it; the action, its
-        // dialogs, then Exit + Yes.
+        // The main window behind the licence check, each form answered once.
         private static void InMainWindow(Action<FormListTrans> action, params Action<Form>[] dialogs)
         {
-            Action<Form>[] answers = new Action<Form>[dialogs.Length + 2];
-            answers[0] = main =>
-            {
-                action((FormListTrans) main);
-                Dialogs.Click(main, "miExit_Click");
-            };
-            dialogs.CopyTo(answers, 1);
-            answers[answers.Length - 1] = Dialogs.Close(DialogResult.Yes);
-            AnswerEachOnce(() => Application.Run(TTSystem.SetMainForm(new FormListTrans())), answers);
-        }
-
-        // As Dialogs.Answer, but each form gets one answer: a dialog closed by an answer leaves its
-        // message loop only at a later message, and a tick in between finds the form below it (the
-        // main window or the dialog that opened it) on top again, which Dialogs.Answer would hand
-        // the next answer.
-        private static void AnswerEachOnce(Action action, params Action<Form>[] answers)
-        {
-            int next = 0;
-            HashSet<Form> answered = new HashSet<Form>();
-            Exception failure = null;
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                Form top = null;
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Visible)
-                    {
-                        top = form;
-                    }
-                }
-                if (top == null || answered.Contains(top) || next >= answers.Length || !Dialogs.Current(top))
-                {
-                    return;
-                }
-                answered.Add(top);
-                Action<Form> answer = answers[next++];
-                top.BeginInvoke((MethodInvoker) delegate
-                {
-                    try
-                    {
-                        answer(top);
-                    }
-                    catch (Exception e)
-                    {
-                        failure = e;
-                        top.Close();
-                    }
-                });
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            if (failure != null)
-            {
-                throw new Exception("Answering a dialog failed", failure);
-            }
-            Assert.Equal(answers.Length, next);
+            Dialogs.InMainWindow(action, true, dialogs);
         }
 
         // Done on the report form once its Closing handler, which showed the report view, is over

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -51,8 +52,32 @@ namespace TimeTrackMobile.Tests
     {
         internal static void Answer(Action action, params Action<Form>[] answers)
         {
+            Run(action, false, answers);
+        }
+
+        // The main window behind the licence check as Program.RunProgram runs it; the action, its
+        // dialogs, then Exit + Yes. With eachOnce each form gets one answer: a dialog closed by an
+        // answer leaves its message loop only at a later message, and a tick in between finds the
+        // form below it (the main window or the dialog that opened it) on top again, which would
+        // otherwise get the next answer.
+        internal static void InMainWindow(Action<FormListTrans> action, bool eachOnce, params Action<Form>[] dialogs)
+        {
+            Action<Form>[] answers = new Action<Form>[dialogs.Length + 2];
+            answers[0] = main =>
+            {
+                action((FormListTrans) main);
+                Click(main, "miExit_Click");
+            };
+            dialogs.CopyTo(answers, 1);
+            answers[answers.Length - 1] = Close(DialogResult.Yes);
+            Run(() => Application.Run(TTSystem.SetMainForm(new FormListTrans())), eachOnce, answers);
+        }
+
+        private static void Run(Action action, bool eachOnce, Action<Form>[] answers)
+        {
             int next = 0;
             Form last = null;
+            HashSet<Form> answered = new HashSet<Form>();
             Exception failure = null;
             Timer timer = new Timer();
             timer.Interval = 50;
@@ -66,11 +91,12 @@ namespace TimeTrackMobile.Tests
                         top = form;
                     }
                 }
-                if (top == null || top == last || next >= answers.Length || !Current(top))
+                if (top == null || (eachOnce ? answered.Contains(top) : top == last) || next >= answers.Length || !Current(top))
                 {
                     return;
                 }
                 last = top;
+                answered.Add(top);
                 Action<Form> answer = answers[next++];
                 // Answered from the message queue, not inside the tick, so that a dialog the answer
                 // opens gets its own ticks.
