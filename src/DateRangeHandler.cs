@@ -76,6 +76,10 @@ namespace TimeTrackMobile
             this.m_ThisDay = TTSystem.DateTime2DayStart(DateTime.Now);
             this.m_ThisWeek = TTSystem.GetWeekOfYear(this.m_ThisDay);
             this.m_Combo = Combo;
+            // Mono's calendar leaves the days blank in its default font, whose text its graphics
+            // measures one pixel taller than the font's height. The picker and its calendar take
+            // the bar's font.
+            this.m_DatePicker.Font = Combo.Font;
             this.m_PrevComboIndex = -1;
             if (SetVisibleRowCount)
             {
@@ -389,8 +393,10 @@ namespace TimeTrackMobile
                         m.HWnd = m_DatePicker.Handle;
                         m.Msg = 0x201;
                         m.WParam = (IntPtr)1;
-                        // The lParam sent to the picker depends on whether the screen is VGA.
-                        int lparam = TTSystem.IsVGA() ? 176 : 196;
+                        // The lParam sent to the picker depends on whether the screen is VGA: x on
+                        // its drop-down button, y in the middle of it (Mono's button lies inside the
+                        // picker's border).
+                        int lparam = (TTSystem.IsVGA() ? 176 : 196) | (this.m_DatePicker.Height / 2) << 16;
                         m.LParam = (IntPtr)lparam;
                         MessageWindow.SendMessage(ref m);
                         int res = (int)m.Result;

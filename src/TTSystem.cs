@@ -886,7 +886,7 @@ namespace TimeTrackMobile {
 		// Method:		TruncateDT2WholeMinutes
 		// -----------------------------------------------------------------------
 		static internal DateTime TruncateDT2WholeMinutes(DateTime dateTime) {
-			return dateTime.AddSeconds(-dateTime.Second);
+			return dateTime.AddTicks(-(dateTime.Ticks % TimeSpan.TicksPerMinute));
 		}
 
 		// -----------------------------------------------------------------------

@@ -144,7 +144,7 @@ namespace TimeTrackMobile
         {
             dataRow[LIST_SERNR].Str = editRS[EDIT_SERNR].ToString();
             dataRow[LIST_NAME].Str = editRS[EDIT_NAME].ToString();
-            dataRow[LIST_TYPE].Str = editRS[EDIT_TYPE].ToString();
+            dataRow[LIST_TYPE].Str = TTSerType.FindCaptionFromSerType(editRS[EDIT_TYPE].ToString());
             //
             long SerNr = (long)editRS[EDIT_NR];
             Cache.Service service = Cache.SerFind(SerNr);

@@ -180,5 +180,22 @@ namespace TimeTrackMobile.Tests
             Assert.Equal(Properties.Resources.ttctrlQNotFound, asked);
             Assert.Equal(-1, afterMiss);
         }
+
+        [Fact]
+        public void DialogButtonShowsTheGradientBehindItsCaption()
+        {
+            TestHome.Fresh();
+            // Cancel of Select dates as its designer code sets it up: 76 x 24, 232 grey at the top
+            // to 154 at the bottom; its middle band is painted by the native GradientFill.
+            using (FormSelDates form = new FormSelDates())
+            using (Bitmap shown = new Bitmap(76, 24))
+            {
+                Dialogs.Field<ImageButton>(form, "buttCancel").DrawToBitmap(shown, new Rectangle(0, 0, 76, 24));
+                // left of the caption, halfway down
+                Color behind = shown.GetPixel(4, 12);
+                Assert.InRange(behind.G, 154, 232);
+                Assert.True(behind.R == behind.G && behind.B == behind.G && behind.A == 255, behind.ToString());
+            }
+        }
     }
 }

@@ -182,7 +182,15 @@ namespace TimeTrackMobile.Tests
                     Enter(Dialogs.Field<TextBox>(ser, "fldPrice1"), "40");
                     Dialogs.Click(ser, "buttOK_Click");
                 },
-                list => Dialogs.Click(list, "buttOK_Click"));
+                list =>
+                {
+                    // the saved row shows its type's caption, as the list shows it when loaded
+                    RecordList records = Dialogs.Field<RecordList>(list, "recordList");
+                    int row = records.Items.Count - 1;
+                    Assert.Equal("Driving", records.GetDataRow(row)[TableSer.LIST_NAME].Str);
+                    Assert.Equal(TTSerType.FindCaptionFromSerType("D"), records.GetDataRow(row)[TableSer.LIST_TYPE].Str);
+                    Dialogs.Click(list, "buttOK_Click");
+                });
             Assert.Equal("D|2|40", Query("SELECT type, busarea_nr, CAST(price1 AS INTEGER) FROM ser WHERE name='Driving'"));
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -400,24 +401,41 @@ namespace TimeTrackMobile.Tests
             Assert.Equal(new[] { tomorrow }, TransNrs());
         }
 
+        // The timer's times are whole minutes (issue 17): stopped late in one second, it starts
+        // again early in the next, with no pause.
         [Fact]
-        public void StartTimerBooksTheGapAsPauseAndStopTimerStopsIt()
+        public void StartTimerBooksTheGapAsPauseStopTimerStopsItAndItStartsAgainInTheSameMinute()
         {
             Fresh();
             DateTime now = DateTime.Now;
             now = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0);
             long nr = NewTrans(false, now.AddMinutes(-20), now.AddMinutes(-10), "timed");
-            bool running = false;
+            bool running = false, again = false;
             Main(Last(main =>
             {
                 // all dates, so that the row is listed just after midnight too
                 Dialogs.Field<ComboClone>(main, "cmbDateRange").SelectedIndex = 9;
                 Select(main, "timed");
+                while (DateTime.Now.Millisecond < 700 || DateTime.Now.Second > 56)
+                {
+                    System.Threading.Thread.Sleep(5);
+                }
                 Dialogs.Click(main, "micWork_Click");
                 running = Row("trans", nr).GetBoolean(TableTrans.EDIT_C_TIMER_RUNNING);
                 Dialogs.Click(main, "micPause_Click");
+                for (int second = DateTime.Now.Second; DateTime.Now.Second == second; )
+                {
+                    System.Threading.Thread.Sleep(5);
+                }
+                DateTime start;
+                // the check the start makes; refused, it shows a message box
+                Assert.True(((TransDataRow)main.TransList.GetDataRow(main.TransList.SelectedIndex)).TimesAreOK(out start));
+                Dialogs.Click(main, "micWork_Click");
+                again = Row("trans", nr).GetBoolean(TableTrans.EDIT_C_TIMER_RUNNING);
+                Dialogs.Click(main, "micPause_Click");
             }));
             Assert.True(running);
+            Assert.True(again);
             using (SqlCeResultSet rs = Row("trans", nr))
             {
                 Assert.False(rs.GetBoolean(TableTrans.EDIT_C_TIMER_RUNNING));
@@ -472,6 +490,50 @@ namespace TimeTrackMobile.Tests
             Assert.Equal(within(week, week.AddDays(7)), seen["week"]);
             Assert.Equal(within(month, month.AddMonths(1)), seen["month"]);
             Assert.Equal(within(Today, Today.AddDays(41)), seen["chosen"]);
+        }
+
+        // Issue 17: "Välj datum..." drops the picker's calendar down, its days readable; the picked
+        // day is listed with its sums and shown on the bar.
+        [Fact]
+        public void DateBarChooseDateOpensTheCalendarAndListsThePickedDay()
+        {
+            Fresh();
+            DateTime day = Today.AddDays(7);
+            NewTrans(false, day.AddHours(9), day.AddHours(10.5), "picked");
+            NewTrans(false, Today.AddHours(8), Today.AddHours(9), "today");
+            bool dropped = false;
+            int ink = 0;
+            List<string> listed = null;
+            string label = null, sums = null;
+            Main(Last(main =>
+            {
+                DateTimePicker picker = Dialogs.Field<DateTimePicker>(Dialogs.Field<DateRangeHandler>(main, "m_DateRangeHandler"), "m_DatePicker");
+                picker.DropDown += delegate { dropped = true; };
+                Dialogs.Field<ComboClone>(main, "cmbDateRange").SelectedIndex = 10;
+                MonthCalendar calendar = Dialogs.Field<MonthCalendar>(picker, "month_calendar");
+                using (Bitmap shot = new Bitmap(calendar.Width, calendar.Height))
+                {
+                    calendar.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+                    // the rows of days, below the title and the day names
+                    for (int y = shot.Height / 3; y < shot.Height * 3 / 4; y++)
+                    {
+                        for (int x = 0; x < shot.Width; x++)
+                        {
+                            ink += shot.GetPixel(x, y).GetBrightness() < 0.3 ? 1 : 0;
+                        }
+                    }
+                }
+                // what a tap on the day in the calendar does
+                picker.Value = day;
+                listed = Comments(main);
+                label = Dialogs.Field<Label>(main, "lblTime").Text;
+                sums = Dialogs.Field<Label>(main, "lblSum").Text;
+            }));
+            Assert.True(dropped);
+            Assert.True(ink > 100, "no days drawn in the calendar: " + ink);
+            Assert.Equal(new[] { "picked" }, listed);
+            Assert.Contains(day.ToString("d"), label);
+            Assert.StartsWith("1:30", sums);
         }
 
         [Fact]

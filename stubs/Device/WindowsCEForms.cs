@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.WindowsCE.Forms, the .NET Compact Framework's device extras (soft input
-// panel, input modes, window messages, hibernation). This host has no soft keyboard and no Windows
-// window messages: these types keep their state and do nothing else.
+// panel, input modes, window messages, hibernation). This host has no soft keyboard: these types keep
+// their state and do nothing else, but for MessageWindow.SendMessage, which hands a message to a control.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -60,12 +60,19 @@ namespace Microsoft.WindowsCE.Forms
     public class MessageWindow
     {
         /// <summary>
-        /// No window messages on this host. Every caller in src/ sends to a WinForms control or broadcasts
-        /// (none sends to a MessageWindow): the message is dropped and Result is 0.
+        /// Delivers the message to the WinForms control whose window m.HWnd names and hands back its
+        /// result. A handle that names no control here (a broadcast, a window of the device's shell)
+        /// gets nothing and Result is 0.
         /// </summary>
         public static void SendMessage(ref Message m)
         {
-            m.Result = IntPtr.Zero;
+            Control target = Control.FromHandle(m.HWnd);
+            System.Windows.Forms.Message msg = System.Windows.Forms.Message.Create(m.HWnd, m.Msg, m.WParam, m.LParam);
+            if (target != null)
+            {
+                target.WindowTarget.OnMessage(ref msg);
+            }
+            m.Result = msg.Result;
         }
     }
 

@@ -5,10 +5,12 @@
  * This host has no Windows windows, soft input panel or keyboard driver: GlobalMemoryStatus and
  * GetDiskFreeSpaceEx answer from this machine (memory figures too large for the device's 32-bit
  * fields are scaled down with their total, so free / total stays true), FindWindow finds
- * nothing, GradientFill paints nothing and reports success, the rest return without effect.
+ * nothing, GradientFill paints the gradient through libgdiplus (the hdc Mono hands out is
+ * libgdiplus's graphics object), the rest return without effect.
  *
  * Build: gcc -shared -fPIC -o libcoredll.so stubs/native/coredll.c
  */
+#include <dlfcn.h>
 #include <limits.h>
 #include <stdint.h>
 #include <sys/statvfs.h>
@@ -98,6 +100,58 @@ void SetWindowLong(void *hwnd, int32_t index, uint32_t value) { }
 BOOL SetWindowPos(void *hwnd, void *hwndInsertAfter, int32_t x, int32_t y, int32_t cx, int32_t cy,
                   uint32_t flags) { return 1; }
 
-/* Paints nothing; reports success as the caller expects. */
-BOOL GradientFill(void *hdc, void *vertices, uint32_t numVertices, void *mesh, uint32_t numMesh,
-                  uint32_t mode) { return 1; }
+/* GradientFill's TRIVERTEX (colour channels 16 bit, the 8-bit value in the high byte) and
+ * GRADIENT_RECT (indexes of the upper left and lower right vertex). */
+typedef struct {
+    int32_t x, y;
+    uint16_t red, green, blue, alpha;
+} TriVertex;
+
+typedef struct {
+    uint32_t upperLeft, lowerRight;
+} GradientRect;
+
+static void *gdiplus(const char *name)
+{
+    static void *lib;
+
+    if (lib == 0) lib = dlopen("libgdiplus.so.0", RTLD_LAZY);
+    return lib ? dlsym(lib, name) : 0;
+}
+
+static uint32_t argb(const TriVertex *v)
+{
+    return (uint32_t)(v->alpha >> 8) << 24 | (v->red >> 8) << 16 | (v->green >> 8) << 8 | v->blue >> 8;
+}
+
+/* The hdc is what Mono's Graphics.GetHdc hands out: libgdiplus's GdipGetDC gives the graphics
+ * object itself and marks it busy. It is released for the fill and taken again, so the caller's
+ * ReleaseHdc still pairs. Mode 0 fills left to right, 1 top to bottom (libgdiplus's
+ * LinearGradientModeHorizontal and Vertical); FALSE where the fill could not be done. */
+BOOL GradientFill(void *hdc, TriVertex *vertices, uint32_t numVertices, GradientRect *mesh,
+                  uint32_t numMesh, uint32_t mode)
+{
+    int (*releaseDC)(void *, void *) = gdiplus("GdipReleaseDC");
+    int (*getDC)(void *, void **) = gdiplus("GdipGetDC");
+    int (*lineBrush)(const int32_t *, uint32_t, uint32_t, int, int, void **) =
+        gdiplus("GdipCreateLineBrushFromRectI");
+    int (*fillRect)(void *, void *, int32_t, int32_t, int32_t, int32_t) = gdiplus("GdipFillRectangleI");
+    int (*deleteBrush)(void *) = gdiplus("GdipDeleteBrush");
+    void *brush, *again;
+    BOOL ok = 1;
+    uint32_t i;
+
+    if (!releaseDC || !getDC || !lineBrush || !fillRect || !deleteBrush || releaseDC(hdc, hdc) != 0)
+        return 0;
+    for (i = 0; i < numMesh && ok; i++) {
+        TriVertex *a = &vertices[mesh[i].upperLeft], *b = &vertices[mesh[i].lowerRight];
+        int32_t rect[4] = { a->x, a->y, b->x - a->x, b->y - a->y };
+
+        ok = lineBrush(rect, argb(a), argb(b), (int)mode, 0 /* WrapModeTile */, &brush) == 0;
+        if (ok) {
+            ok = fillRect(hdc, brush, rect[0], rect[1], rect[2], rect[3]) == 0;
+            deleteBrush(brush);
+        }
+    }
+    return getDC(hdc, &again) == 0 && ok;
+}
