@@ -95,8 +95,10 @@ namespace TimeTrackMobile
 			{
 				base.Font = value;
 
+				// Measured on the screen: CreateGraphics would make the label's window while its
+				// parent has none yet, and Mono leaves such a window on its hidden parking window.
 				Graphics g;
-				g = this.CreateGraphics();
+				g = Graphics.FromHwnd(IntPtr.Zero);
 				// "Ag" gives a height that covers both the ascender and the descender; the control
 				// is then resized to exactly one line of text.
 				m_TextHeight = (int)g.MeasureString("Ag",value).Height;

@@ -231,6 +231,37 @@ namespace TimeTrackMobile.Tests
             Assert.Equal("AS", TTSystem.EmpInit);
         }
 
+        [Fact]
+        public void UserSeesAndChangesTheWorkTimePerDayOnTheSettingsPage()
+        {
+            TestHome.Fresh();
+            MainMenu("miUser_Click",
+                emp =>
+                {
+                    LinkLabel hours = Dialogs.Field<LinkLabel>(emp, "fldWorkTimeHour");
+                    Enter(hours, null);
+                    Assert.Equal("8 h 0 m", WorkTime(emp));
+                    // The links show on their page's window, not on Mono's hidden parking window.
+                    foreach (LinkLabel link in new[] { hours, Dialogs.Field<LinkLabel>(emp, "fldWorkTimeMin") })
+                    {
+                        Assert.Equal(link.Parent.PointToScreen(link.Location), link.PointToScreen(System.Drawing.Point.Empty));
+                    }
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(hours, new object[] { EventArgs.Empty });
+                },
+                time =>
+                {
+                    Assert.IsType<FormSelectElapsedTime>(time);
+                    Dialogs.Field<ListBox>(time, "lstbxHour").SelectedIndex = 7;
+                    Dialogs.Field<ListBox>(time, "lstbxMinute").SelectedIndex = 6;
+                    Dialogs.Click(time, "buttOK_Click");
+                },
+                emp => Dialogs.Click(emp, "buttOK_Click"),
+                main => Dialogs.Click(main, "miUser_Click"),
+                Dialogs.Close(DialogResult.Cancel, emp => Assert.Equal("7 h 30 m", WorkTime(emp))));
+            Assert.Equal("7|30", Query("SELECT worktime_hour, worktime_min FROM emp WHERE nr=1"));
+        }
+
         // Opens the main window, runs the File menu item, answers the forms it opens, then exits.
         private static void MainMenu(string menuHandler, params Action<Form>[] answers)
         {
@@ -262,6 +293,12 @@ namespace TimeTrackMobile.Tests
             {
                 field.Text = text;
             }
+        }
+
+        // The work time per day as FormEditEmp's Settings page shows it.
+        private static string WorkTime(Form emp)
+        {
+            return Dialogs.Field<LinkLabel>(emp, "fldWorkTimeHour").Text + " h " + Dialogs.Field<LinkLabel>(emp, "fldWorkTimeMin").Text + " m";
         }
 
         // Picks a row of the drop-down list as a tap on it does.

@@ -91,7 +91,10 @@ namespace TimeTrackMobile.Tests
                         top = form;
                     }
                 }
-                if (top == null || (eachOnce ? answered.Contains(top) : top == last) || next >= answers.Length || !Current(top))
+                // A dialog that an answer closed leaves its message loop only at a later message; until
+                // then a form answered before it may be on top, and the program has not yet gone on.
+                if (top == null || (eachOnce ? answered.Contains(top) : top == last) || next >= answers.Length || !Current(top)
+                    || (last != null && last.Modal && (!last.Visible || last.DialogResult != DialogResult.None) && answered.Contains(top)))
                 {
                     return;
                 }
