@@ -78,26 +78,31 @@ namespace TimeTrackMobile.Tests
             int next = 0;
             Form last = null;
             HashSet<Form> answered = new HashSet<Form>();
+            List<Form> older = new List<Form>();
             Exception failure = null;
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 Form top = null;
+                List<Form> open = new List<Form>();
                 foreach (Form form in Application.OpenForms)
                 {
+                    open.Add(form);
                     if (form.Visible)
                     {
                         top = form;
                     }
                 }
                 // A dialog that an answer closed leaves its message loop only at a later message; until
-                // then a form answered before it may be on top, and the program has not yet gone on.
+                // then a form that was open before it was answered may be on top, and the program has not
+                // yet gone on. A form its answer opened is answered.
                 if (top == null || (eachOnce ? answered.Contains(top) : top == last) || next >= answers.Length || !Current(top)
-                    || (last != null && last.Modal && (!last.Visible || last.DialogResult != DialogResult.None) && answered.Contains(top)))
+                    || (last != null && last.Modal && (!last.Visible || last.DialogResult != DialogResult.None) && older.Contains(top)))
                 {
                     return;
                 }
+                older = open;
                 last = top;
                 answered.Add(top);
                 Action<Form> answer = answers[next++];
