@@ -246,8 +246,7 @@ namespace TimeTrackMobile.Tests
                     {
                         Assert.Equal(link.Parent.PointToScreen(link.Location), link.PointToScreen(System.Drawing.Point.Empty));
                     }
-                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(hours, new object[] { EventArgs.Empty });
+                    Dialogs.Tap(hours);
                 },
                 time =>
                 {

@@ -161,6 +161,13 @@ namespace TimeTrackMobile.Tests
                 .Invoke(target, new object[] { target, EventArgs.Empty });
         }
 
+        // A tap on a control (a button, a link) as the user's tap raises its Click.
+        internal static void Tap(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { EventArgs.Empty });
+        }
+
         // A private field of a form (a control, a list).
         internal static T Field<T>(object target, string name)
         {

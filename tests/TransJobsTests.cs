@@ -170,8 +170,7 @@ namespace TimeTrackMobile.Tests
 
         private static void Press(Form form, string button)
         {
-            ImageButton butt = Dialogs.Field<ImageButton>(form, button);
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(butt, new object[] { EventArgs.Empty });
+            Dialogs.Tap(Dialogs.Field<ImageButton>(form, button));
         }
 
         private static void Menu(Form form, string item)
