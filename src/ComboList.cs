@@ -226,6 +226,7 @@ namespace TimeTrackMobile
             }
             set
             {
+                base.Font = value;
                 fldText.Font = value;
                 // Control height follows the label's height after the font change.
                 this.Height = fldText.Height;
