@@ -294,6 +294,10 @@ namespace TimeTrackMobile
 				}
 				ResultSet = rs;
 			}
+			else if (rs != null)
+			{
+				rs.Dispose();
+			}
 			return result;
 		}
 
@@ -342,6 +346,8 @@ namespace TimeTrackMobile
 						result = Table.RecordEdit(ParentForm, false, rs, m_Conn, true, true);
 						if (!result)
 						{
+							rs.Dispose();
+							rs = null;
 							RecordDelete(Table, PrimaryKey, false);
 						}
 					}
@@ -354,6 +360,10 @@ namespace TimeTrackMobile
 					editRS.Dispose();
 				}
 				editRS = rs;
+			}
+			else if (rs != null)
+			{
+				rs.Dispose();
 			}
 			return result;
 		}
