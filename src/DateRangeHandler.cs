@@ -129,9 +129,9 @@ namespace TimeTrackMobile
 
         internal bool DateIsInRange(DateTime dt)
         {
-            // Both ends are compared inclusively. Stop is the midnight after the last covered day,
-            // so a value exactly at stop counts as in range.
-            return ((dt >= this.m_StartDateTime) && (dt <= this.m_StopDateTime));
+            // Start is inclusive and stop is exclusive. Stop is the midnight after the last covered
+            // day, so a value exactly at stop is outside the range.
+            return ((dt >= this.m_StartDateTime) && (dt < this.m_StopDateTime));
         }
 
         private void CheckDateAndShowOnLabel()

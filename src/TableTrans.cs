@@ -478,7 +478,9 @@ namespace TimeTrackMobile
             else
             {
                 m_sqlStartParam.Value = m_DateRangeHandler.StartDateTime;
-                m_sqlStopParam.Value = m_DateRangeHandler.StopDateTime;
+                // BETWEEN is inclusive and stop is the midnight after the range, so one second is
+                // taken off it, as for the literal dates in AppendSqlWherePart.
+                m_sqlStopParam.Value = m_DateRangeHandler.StopDateTime.AddSeconds(-1);
             }
             return m_ListSqlCmd;
         }
