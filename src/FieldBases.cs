@@ -293,7 +293,12 @@ namespace TimeTrackMobile
 			// The method converts only to string type. Test this using the DesiredType.
 			if (cevent.DesiredType == typeof(string))
 			{
-				// Format only runs for string targets. A DBNull value would fail this cast.
+				// Format only runs for string targets. A DBNull value shows as empty text.
+				if (cevent.Value is DBNull)
+				{
+					cevent.Value = string.Empty;
+					return;
+				}
 				FixedDecimal d = (FixedDecimal)(decimal)cevent.Value;
 				cevent.Value = d.ToString(m_CurrencyPattern, m_CultureInfo.NumberFormat);
 			}
@@ -310,7 +315,7 @@ namespace TimeTrackMobile
 					{
 						// If the text is empty or cannot be parsed, the value is left unchanged
 						// and is given back as a string.
-						cevent.Value = decimal.Parse(sval, NumberStyles.Currency, null);
+						cevent.Value = decimal.Parse(sval, NumberStyles.Currency, m_CultureInfo.NumberFormat);
 					}
 				}
 			}
@@ -489,7 +494,7 @@ namespace TimeTrackMobile
 			{
 				try
 				{
-					cevent.Value = ((DateTime)cevent.Value).ToString(m_DateTimePattern);
+					cevent.Value = ((DateTime)cevent.Value).ToString(m_DateTimePattern, m_CultureInfo);
 				}
 				catch (InvalidCastException)
 				{
