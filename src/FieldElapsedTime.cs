@@ -44,7 +44,7 @@ namespace TimeTrackMobile
             {
                 // The sign is removed so both divisions truncate toward zero and minutes stay
                 // non-negative, and it is put back on the hours only. A value under one hour
-                // therefore loses its sign, so -1800 shows as 0:30.
+                // gets the sign written before its zero hours, so -1800 shows as -0:30.
                 secs = -secs;
                 negative = true;
             }
@@ -61,7 +61,7 @@ namespace TimeTrackMobile
             long hours = secs / 3600;
             if (negative)
                 hours = -hours;
-            shortTime = String.Format("{0:d}{1}{2:d2}", hours, sep, minutes);
+            shortTime = String.Format("{0}{1:d}{2}{3:d2}", (negative && hours == 0) ? "-" : "", hours, sep, minutes);
             return shortTime;
         }
 
@@ -92,6 +92,7 @@ namespace TimeTrackMobile
                 else
                     break;
             }
+            bool negHours = (m_TmpTimeVal.Length > 0) && (m_TmpTimeVal[0] == '-');
             if (m_TmpTimeVal.Length > 0)
                 lNewVal += Convert.ToInt64(m_TmpTimeVal.ToString()) * 3600;
             for (; i <= length; i++)
@@ -118,7 +119,7 @@ namespace TimeTrackMobile
                 if (TTSystem.DecTimes)
                 {
                     long lminutes = Convert.ToInt64(m_TmpTimeVal.ToString()) * 36;
-                    if (lNewVal < 0)
+                    if (negHours)
                         lNewVal -= lminutes;
                     else
                         lNewVal += lminutes;                    
@@ -126,7 +127,7 @@ namespace TimeTrackMobile
                 else
                 {
                     long lminutes = Convert.ToInt64(m_TmpTimeVal.ToString()) * 60;
-                    if (lNewVal < 0)
+                    if (negHours)
                         lNewVal -= lminutes;
                     else
                         lNewVal += lminutes;

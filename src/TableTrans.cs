@@ -1313,13 +1313,13 @@ namespace TimeTrackMobile
                             neg = true;
                         }
                         // Example: 250 gives "2" + separator + "50"; -250 gives "-2" + separator +
-                        // "50".
+                        // "50", and -50 gives "-0" + separator + "50".
                         long valueBeforeDecPoint = DebQuantity/100;
                         long valueAfterDecPoint = DebQuantity%100;
                         if(neg)
                             valueBeforeDecPoint = -valueBeforeDecPoint;
 
-                        RetnVal = string.Format("{0:d}{1}{2:d2}{3}{4}",
+                        RetnVal = string.Format("{0}{1:d}{2}{3:d2}{4}{5}", (neg && valueBeforeDecPoint == 0) ? "-" : "",
                                             valueBeforeDecPoint, TTSystem.DecimalSeparator, valueAfterDecPoint, FillBlank, UnitStr);
                         break;
                     case TableSer.TYPEOFSER_D_STR:
