@@ -18,6 +18,7 @@ namespace TimeTrackMobile
         private static bool ms_CopyChildTrans = true;
         private static bool ms_CopyComment = true;
         private static bool ms_ShowEditForm = true;
+        private bool m_ChoicesRestored;
         private IContainer components;
         private Panel pnlTop;
         private Label lblCopyTransTitle;
@@ -51,11 +52,15 @@ namespace TimeTrackMobile
         private void FormCopyTrans_Load(object sender, EventArgs e)
         {
             // Load is also wired to Activated, so this runs again each time the form is activated.
-            // The checkboxes are then reset to the last saved choices.
+            // The checkboxes are restored from the last saved choices only the first time.
             this.SetFormPos(BackButtonMode.RETURN_CANCEL);
-            this.cbCopyChildTrans.Checked = ms_CopyChildTrans;
-            this.cbCopyComment.Checked = ms_CopyComment;
-            this.cbShowEditForm.Checked = ms_ShowEditForm;
+            if (!this.m_ChoicesRestored)
+            {
+                this.m_ChoicesRestored = true;
+                this.cbCopyChildTrans.Checked = ms_CopyChildTrans;
+                this.cbCopyComment.Checked = ms_CopyComment;
+                this.cbShowEditForm.Checked = ms_ShowEditForm;
+            }
             Cursor.Current = Cursors.Default;
         }
 
