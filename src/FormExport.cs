@@ -184,8 +184,10 @@ namespace TimeTrackMobile
 
             private void WriteAValue(String StrVal, int Count, int Index)
             {
-                // Values are written as they are, with no escaping, so a value containing the
-                // enclosure character or a separator will split or shift fields when read back.
+                // Values are enclosed and an enclosure character inside a value is doubled, so
+                // separators and line breaks inside a value stay within its field.
+                if (!String.IsNullOrEmpty(m_FieldEnclose) && StrVal != null)
+                    StrVal = StrVal.Replace(m_FieldEnclose, m_FieldEnclose + m_FieldEnclose);
                 m_StreamWriter.Write(m_FieldEnclose);
                 m_StreamWriter.Write(StrVal);
                 m_StreamWriter.Write(m_FieldEnclose);
