@@ -1206,10 +1206,26 @@ namespace TimeTrackMobile
 
                             File.Delete(srcPath);
 
-                            // Copy the selected db to TimeTrack-db.
-                            File.Copy(openFileDialog1.FileName, srcPath, true);
+                            bool RestoreOK = false;
+                            try
+                            {
+                                // Copy the selected db to TimeTrack-db.
+                                File.Copy(openFileDialog1.FileName, srcPath, true);
 
-                            if (DBTask.DBUpgrade() && LoadTransList(false, false))
+                                RestoreOK = DBTask.DBUpgrade() && LoadTransList(false, false);
+                            }
+                            finally
+                            {
+                                if (!RestoreOK)
+                                {
+                                    // Put the backup-copy of the previous db back in place.
+                                    CloseDBConns();
+                                    File.Copy(BackupPath, srcPath, true);
+                                    LoadTransList(false, false);
+                                }
+                            }
+
+                            if (RestoreOK)
                                 TTSystem.InfoBoxOnlyOK(TimeTrackMobile.Properties.Resources.strRestoreOK);
                             else
                                 TTSystem.InfoBoxOnlyOK(TimeTrackMobile.Properties.Resources.strRestoreFailed);
