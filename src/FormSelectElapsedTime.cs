@@ -110,8 +110,8 @@ namespace TimeTrackMobile
                 {
                 if ( m_SingleInstance == null )
                     m_SingleInstance = new FormSelectElapsedTime() ;
-                m_SingleInstance.ElapsedTimeAsString = ControlText ;
                 m_SingleInstance.AllowNegative = AllowNegative ;
+                m_SingleInstance.ElapsedTimeAsString = ControlText ;
                 m_SingleInstance.MaxDiffSeconds = MaxDiffSeconds ;
                 m_SingleInstance.DefaultInSeconds = DefaultInSeconds;
                 m_SingleInstance.Owner = owner ;
@@ -230,7 +230,7 @@ namespace TimeTrackMobile
             udHour.Value = Math.Abs( Hours ) ;
             udMinute.Value = Math.Abs( Minutes ) ;
             this.cbNegative.Visible = m_AllowNegative ;
-            this.cbNegative.Checked = (Hours < 0) ;
+            this.cbNegative.Checked = (this.ElapsedTimeAsSeconds < 0) ;
             }
 
         private void FormSelectElapsedTime_BeforeClosing ( object sender ,
@@ -242,6 +242,7 @@ namespace TimeTrackMobile
                 // up-down counts even when no list entry matches it.
                 this.ElapsedTimeAsSeconds = TTSystem.CombineHoursAndMinutesIntoSeconds(
                     ( int )udHour.Value , ( int )udMinute.Value ) ;
+                bool Negative = this.cbNegative.Checked ;
                 // The cap is compared with the unsigned value from the up-downs. For example, 3 h
                 // with MaxDiffSeconds 7200 becomes 7200 s, and the up-downs are reset to 2 and 0
                 // so Hours and Minutes report the capped value.
@@ -252,7 +253,7 @@ namespace TimeTrackMobile
                     }
                 // The sign is applied only when negatives are allowed, whatever the checkbox
                 // state.
-                if ( this.cbNegative.Checked && m_AllowNegative )
+                if ( Negative && m_AllowNegative )
                     this.ElapsedTimeAsSeconds = - m_ElapsedTimeAsSeconds ;
                 }
             }
