@@ -472,6 +472,12 @@ namespace TimeTrackMobile
                 {
                     components.Dispose();
                 }
+                if (m_gxOff != null) m_gxOff.Dispose();
+                if (m_bmpOffscreen != null) m_bmpOffscreen.Dispose();
+                m_gxOff = null;
+                m_bmpOffscreen = null;
+                m_TextBrush.Dispose();
+                m_DisabledTextBrush.Dispose();
             }
             base.Dispose(disposing);
         }
