@@ -845,7 +845,9 @@ namespace TimeTrackMobile
 		internal bool ItemUpdateAt(int Index)
 		{
 			bool rc = ItemValidIndex(Index);
-			if (rc && !m_BatchUpdate)
+			if (rc && !m_BatchUpdate && m_BmpOffScrn==null)
+				Invalidate();
+			else if (rc && !m_BatchUpdate)
 			{
 				Graphics gr = Graphics.FromImage(m_BmpOffScrn);
 				ItemPaint(gr,Index);
