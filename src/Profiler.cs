@@ -92,16 +92,15 @@ namespace TimeTrackMobile
 
 		internal static void Write(ProfilerData profilerData)
 		{
-			// Divides Stopwatch ticks by TimeSpan ticks per millisecond; this equals milliseconds
-			// only when the Stopwatch frequency is 10,000,000 per second.
+			// Converts Stopwatch ticks to milliseconds using the Stopwatch frequency.
 			m_StreamWriter.WriteLine(String.Format("{0}: {1}",
-				profilerData.Name, profilerData.DiffTime / TimeSpan.TicksPerMillisecond));
+				profilerData.Name, profilerData.DiffTime * 1000 / Stopwatch.Frequency));
 		}
 
 		internal static void Write(ProfilerData profilerData, string auxInfo)
 		{
 			m_StreamWriter.WriteLine(String.Format("{0}: {1} {2}",
-				profilerData.Name, profilerData.DiffTime / TimeSpan.TicksPerMillisecond, auxInfo));
+				profilerData.Name, profilerData.DiffTime * 1000 / Stopwatch.Frequency, auxInfo));
 		}
 	}
 }
