@@ -604,6 +604,7 @@ namespace TimeTrackMobile
 			{
 				SqlCeResultSet listRS = null;
 				newDataRow = this.ListCreateDataRow(PrimaryKey, ref listRS);
+				if (listRS!=null) listRS.Dispose();
 				if (newDataRow!=null)
 				{
 					// -2 asks ItemInsertAt to append; it writes back the actual index.
@@ -816,7 +817,7 @@ namespace TimeTrackMobile
 						else
 							go = false;
 					}
-					i++;
+					if (go) i++;
 				}
 			}
 			catch(Exception e)
@@ -827,7 +828,7 @@ namespace TimeTrackMobile
 			{
 				IterateFinally(null);
 			}
-			// True only when every listed record was executed; a failure on record i leaves i+1
+			// True only when every listed record was executed; a failure on record i leaves i
 			// short of lim.
 			return i==lim;
 		}
