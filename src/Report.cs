@@ -241,7 +241,7 @@ namespace TimeTrackMobile
 					// GetReader must run before any HTML writer, because it is the only place that
 					// creates m_Buffer, which HTMLWriteCSS and HTMLWriteOneCell reuse. If the
 					// query returns no reader, nothing is written and Execute returns false.
-					DbDataReader reader = GetReader(Connection);
+					using(DbDataReader reader = GetReader(Connection)) {
 					if(reader != null) {
 						
 						HTMLWriteBegin();
@@ -254,6 +254,7 @@ namespace TimeTrackMobile
 
 						HTMLWriteEnd();
 						result = true;
+					}
 					}
 				}
 			}
@@ -389,7 +390,8 @@ namespace TimeTrackMobile
 						// A change of value closes the previous group. Its subtotal is written,
 						// except on the first record when no group exists yet, and then its sums
 						// are cleared before the current record is added.
-						if(PrevStr == null || PrevStr != RecordStrVals[MapIndex]) {
+						if(PrevStr == null || PrevStr != RecordStrVals[MapIndex] ||
+							OuterGroupChanged(i, MapGroupBy2Column, PrevRecordGroupByStrVals, RecordStrVals)) {
 							if(crntGroupBy.Sum) {
 								// Write the summary of the previous group
 								if(firstTime == false) {
@@ -446,6 +448,17 @@ namespace TimeTrackMobile
 			m_StreamWriter.WriteLine("</table>");
 		}
 		
+		private bool OuterGroupChanged(int GroupByIndex, int[] MapGroupBy2Column, string[] PrevVals, string[] RecordStrVals)
+		{
+			for(int k = 0; k < GroupByIndex; k++) {
+				int MapIndex = MapGroupBy2Column[k];
+				if(m_GroupBys[k].Use && MapIndex >= 0 && PrevVals[k] != RecordStrVals[MapIndex]) {
+					return true;
+				}
+			}
+			return false;
+		}
+
 		private void HTMLWriteRecord(int CrntTransIndex, string[] RecordStrVals)
 		{
 			// First display all the non-newline columns in one line
