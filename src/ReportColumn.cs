@@ -104,7 +104,7 @@ namespace TimeTrackMobile
              XmlHelper.AddAttribute(xmlCol, COLUMN_XML_CSS,  m_CSSClass, false);      
              // The name from Type.ToString is what CreateFromXML passes to Type.GetType when
              // loading.
-             if (m_SumType != typeof(string))                 
+             if (m_SumType != null && m_SumType != typeof(string))                 
                 XmlHelper.AddAttribute(xmlCol, COLUMN_XML_TYPE, m_SumType.ToString(), false);
          }
 
