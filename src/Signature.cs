@@ -128,14 +128,18 @@ namespace TimeTrackMobile
                 {
                     m_MemoryStream = new MemoryStream(value.GetLength(0));
                     m_MemoryStream.Write(value, 0, value.GetLength(0));
+                    m_MemoryStream.Position = 0;
 
                     // Release the old resource
                     if (m_OffScreenBitmap != null)
                         m_OffScreenBitmap.Dispose();
 
-                    // The bitmap is built from the stream before the stream is closed, so the
-                    // image is read while the stream is still open.
-                    m_OffScreenBitmap = new Bitmap(m_MemoryStream);
+                    // The bitmap is copied from an image read while the stream is still open, so
+                    // it no longer depends on the stream once the stream is closed.
+                    using (Bitmap loadedBitmap = new Bitmap(m_MemoryStream))
+                    {
+                        m_OffScreenBitmap = new Bitmap(loadedBitmap);
+                    }
                     m_GraphicsHandle = Graphics.FromImage(m_OffScreenBitmap);
                     m_MemoryStream.Close();
                 }
