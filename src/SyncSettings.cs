@@ -188,7 +188,7 @@ namespace TimeTrackMobile
             this.fldEmpPassword.PasswordChar = '*';
             this.fldEmpPassword.Size = new System.Drawing.Size(100, 19);
             this.fldEmpPassword.TabIndex = 7;
-            this.fldEmpPassword.Text = "textBox1";
+            this.fldEmpPassword.Text = "";
             // 
             // fldEmpName
             // 
