@@ -45,9 +45,9 @@ namespace TimeTrackMobile {
 			if(m_Max - m_Min <= 0){
 				return;
 			}
-			Rectangle ClipRect = e.ClipRectangle;
+			Rectangle ClipRect = this.ClientRectangle;
 			Rectangle drawRect = new Rectangle(ClipRect.X, ClipRect.Y,
-				ClipRect.Width * m_Value / (m_Max - m_Min), ClipRect.Height);
+				ClipRect.Width * (m_Value - m_Min) / (m_Max - m_Min), ClipRect.Height);
 			GradientFill.Fill(e.Graphics, drawRect, TTSystem.ListSelBackBeginColor, TTSystem.ListSelBackEndColor, GradientFill.FillDirection.TopToBottom);
 		}
 		
