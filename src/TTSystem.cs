@@ -850,7 +850,7 @@ namespace TimeTrackMobile {
 		// Method:		RoundTimeUp
 		// -----------------------------------------------------------------------
 		static internal long RoundTimeUp(long RoundTime, long RoundSecs) {
-			long RetVal = ((Math.Abs(RoundTime) + RoundSecs) / RoundSecs) * RoundSecs;
+			long RetVal = ((Math.Abs(RoundTime) + RoundSecs - 1) / RoundSecs) * RoundSecs;
 
 			if (RoundTime >=0) {
 				return RetVal;
