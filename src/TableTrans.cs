@@ -556,10 +556,12 @@ namespace TimeTrackMobile
         {
             m_tmpstr.Length = 0;
             m_tmpstr.AppendFormat("UPDATE {0} SET c_invoiced='1', c_timer_running='0' ", m_Name);
+            int setLength = m_tmpstr.Length;
             AppendSqlWherePart(false);
             // Only non-plan, not yet invoiced, non-template rows are marked. The timer is stopped
             // on the same rows.
-            m_tmpstr.Append(" AND c_is_plantrans='0' AND c_invoiced='0' AND c_is_template='0' ");
+            m_tmpstr.Append(m_tmpstr.Length == setLength ? " WHERE " : " AND ");
+            m_tmpstr.Append("c_is_plantrans='0' AND c_invoiced='0' AND c_is_template='0' ");
 
             return m_tmpstr.ToString();
         }
@@ -1151,12 +1153,11 @@ namespace TimeTrackMobile
             FixedDecimal SerDiscount = (FixedDecimal)Reader.GetDecimal((int)LIST_SERDISCOUNT);
             string SerType = Reader.GetString(LIST_SERTYPE);
             long DebQuantity = Reader.GetInt64(LIST_DEBQUANTITY);
-            // The billable flag is read but not used here. Reports always compute the amount as
-            // billable.
-            Reader.GetBoolean(LIST_C_IS_DEB);
+            // Non-billable rows give an amount of 0.
+            bool IsDeb = Reader.GetBoolean(LIST_C_IS_DEB);
 
-            FixedDecimal NetAmount = GetNetAmount(SerPrice, SerDiscount, SerType, DebQuantity, true);
-            StrVal = NetAmountAsString(SerPrice, SerDiscount, SerType, DebQuantity, true);
+            FixedDecimal NetAmount = GetNetAmount(SerPrice, SerDiscount, SerType, DebQuantity, IsDeb);
+            StrVal = NetAmountAsString(SerPrice, SerDiscount, SerType, DebQuantity, IsDeb);
             SumVal = NetAmount;
         }
 
@@ -1512,6 +1513,10 @@ namespace TimeTrackMobile
                             m_FilterSelectCommand.Append(NormTemplDone);
                         }
 
+                        if(m_FilterSelectCommand.Length == 0)
+                        {
+                            m_FilterSelectCommand.Append("(1=1");
+                        }
                         m_FilterSelectCommand.Append(") ");
 
                         // FilterAppendCBPair adds a condition only when exactly one box of the
