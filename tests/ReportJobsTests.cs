@@ -119,9 +119,52 @@ namespace TimeTrackMobile.Tests
         }
 
         [Fact]
+        public void ReportPerContactAndTaskClosesTheTaskWithItsContactAndLeavesNonBillableAmountsOut()
+        {
+            Seed();
+            // "Time per contact" as a user saves it with the task grouped and summed inside the
+            // contact, and the net amount shown.
+            string file = TestHome.File("ttmoreptra.xml");
+            string xml = File.ReadAllText(file);
+            int at = xml.IndexOf("<Report Name=\"Time per contact\"");
+            int end = xml.IndexOf("</Report>", at);
+            string report = xml.Substring(at, end - at).Replace("<Col ID=\"28\" Code=\"0\"", "<Col ID=\"28\" Code=\"1\"")
+                .Replace("<GroupBy Sql=\"ser.name\" ID=\"3\" Code=\"0\"", "<GroupBy Sql=\"ser.name\" ID=\"3\" Code=\"3\"");
+            File.WriteAllText(file, xml.Substring(0, at) + report + xml.Substring(end));
+            Scalar("UPDATE trans SET serprice=100");
+            Scalar("UPDATE trans SET c_is_deb=0 WHERE comment='second'");
+            string shown = null;
+            InMainWindow(main => Dialogs.Click(main, "miReports_Click"),
+                form =>
+                {
+                    Dialogs.Field<ComboBox>(form, "cmbReports").SelectedIndex = 1;
+                    Dialogs.Click(form, "buttOK_Click");
+                },
+                view =>
+                {
+                    shown = File.ReadAllText(Dialogs.Field<string>(view, "m_FileName"), Latin1);
+                    WhenDisposed(view, form => form.DialogResult = DialogResult.Cancel);
+                    Dialogs.Click(view, "buttDone_Click");
+                });
+
+            string h100 = Time(60), h130 = Time(90), h200 = Time(120), h230 = Time(150), h300 = Time(180);
+            Func<int, string> amount = n => TTSystem.Decimal2CurrencyString((decimal)n);
+            string[][] sums =
+            {
+                new[] { "BodySumRow", "Acme", "", "", "Paint", h200, h130, amount(150) },
+                new[] { "BodySumRow", "Acme", "", "", "", h200, h130, amount(150) },
+                new[] { "BodySumRow", "Bolt", "", "", "Paint", h100, h100, amount(100) },
+                new[] { "BodySumRow", "Bolt", "", "", "", h100, h100, amount(100) },
+                new[] { "BodySumRow", "", "", "", "", h300, h230, amount(250) },
+            };
+            Assert.Equal(sums, Array.FindAll(Rows(shown), row => row[0] == "BodySumRow"));
+        }
+
+        [Fact]
         public void ExportOfTheListedTransactionsWritesALineEachAndDeletesThem()
         {
             Seed();
+            Scalar("UPDATE trans SET comment='third, \"quoted\"' WHERE comment='third'");
             string file = TestHome.File("export-today.txt");
             File.Delete(file);
             string succeeded = null, question = null;
@@ -145,7 +188,7 @@ namespace TimeTrackMobile.Tests
             // comment, user fields, the billed quantity in seconds, then discount, price and costs
             Assert.StartsWith(Line(today.AddHours(8), today.AddHours(9.5), "Acme", "Roof", "first", 5400), lines[0]);
             Assert.StartsWith(Line(today.AddHours(10), today.AddHours(10.5), "Acme", "Roof", "second", 1800), lines[1]);
-            Assert.StartsWith(Line(today.AddHours(13), today.AddHours(14), "Bolt", "Wall", "third", 3600), lines[2]);
+            Assert.StartsWith(Line(today.AddHours(13), today.AddHours(14), "Bolt", "Wall", "third, \"\"quoted\"\"", 3600), lines[2]);
             Assert.Equal("yesterday", Scalar("SELECT comment FROM trans"));
         }
 
@@ -208,6 +251,7 @@ namespace TimeTrackMobile.Tests
                 Dialogs.Close(DialogResult.OK, box => failed = Dialogs.Text(box)));
             Assert.NotEmpty(error);
             Assert.Equal(Properties.Resources.strRestoreFailed, failed);
+            Assert.Equal(4L, Scalar("SELECT COUNT(*) FROM trans"));
         }
 
         // ------------------------------------------------------------------ data

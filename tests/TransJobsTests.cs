@@ -453,7 +453,8 @@ namespace TimeTrackMobile.Tests
             DateTime[] days = { Today, Today.AddDays(1), Today.AddDays(40) };
             foreach (DateTime day in days)
             {
-                NewTrans(false, day.AddHours(8), day.AddHours(9), day.ToString("yyyy-MM-dd"));
+                // each at midnight, where the day before ends
+                NewTrans(false, day, day.AddHours(1), day.ToString("yyyy-MM-dd"));
             }
             int back = ((int)Today.DayOfWeek - (int)TTSystem.FirstDayOfWeek + 7) % 7;
             // the month is the one of the week's first day, where the week range left the start
@@ -706,6 +707,24 @@ namespace TimeTrackMobile.Tests
                 Assert.Equal(Today.AddHours(10.25), rs.GetDateTime(TableTrans.EDIT_STOP));
                 Assert.Equal(4500, rs.GetInt64(TableTrans.EDIT_DEBQUANTITY));
             }
+        }
+
+        [Fact]
+        public void BilledTimeUnderAnHourOrCutToTheLimitKeepsItsMinus()
+        {
+            Assert.Equal("-" + TTSystem.Seconds2String(1800), TTSystem.Seconds2String(-1800));
+            Assert.Equal(-1800, TTSystem.ParseElapsedString2Seconds(TTSystem.Seconds2String(-1800), true));
+            // the picker as the edit form opens it for the billed time of a time task
+            Func<long, long> picked = seconds =>
+            {
+                bool ok = false;
+                Dialogs.Answer(() => ok = FormSelectElapsedTime.ShowSingleInstance(null, seconds, true, 3600L, 0),
+                    form => Dialogs.Click(form, "buttOK_Click"));
+                Assert.True(ok);
+                return FormSelectElapsedTime.GetSingleInstance().ElapsedTimeAsSeconds;
+            };
+            Assert.Equal(-1800L, picked(-1800L));
+            Assert.Equal(-3600L, picked(-7200L));
         }
 
         [Fact]
