@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TimeTrackMobile.Tests
 {
-    // The program's own controls and forms written for issue 6, through the code that uses them.
+    // The program's own controls and forms, through the code that uses them.
     public class ControlTests
     {
         // A tap on a row's check box, as OwnerDrawList gets it from the screen.

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TimeTrackMobile.Tests
 {
-    // The database layer (issue 3) through the program's own DBTask and Table* classes, on a fresh
+    // The database layer through the program's own DBTask and Table* classes, on a fresh
     // copy of the shipped database.
     public class DatabaseTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace TimeTrackMobile.Tests
 {
-    // The device stand-ins (issue 4) as TTSystem reaches them.
+    // The device stand-ins as TTSystem reaches them.
     public class DeviceTests
     {
         [Fact]

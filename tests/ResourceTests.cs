@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TimeTrackMobile.Tests
 {
-    // The embedded resources (issue 5): every text and image the program reads is there.
+    // The embedded resources: every text and image the program reads is there.
     public class ResourceTests
     {
         // The keys that src/ names in GetString("...") calls, and the ones transrecordlist.cs

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TimeTrackMobile.Tests
 {
-    // The shipped schema and data files against the program's column ordinals and SQL (issues 7, 8).
+    // The shipped schema and data files against the program's column ordinals and SQL.
     public class SchemaTests
     {
         // Each table's `SELECT *` row: the column name at an ordinal.

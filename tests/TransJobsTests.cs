@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TimeTrackMobile.Tests
 {
-    // Issue 11: transactions and plannings in the main window (FormListTrans, FormEditTrans and the
+    // Transactions and plannings in the main window (FormListTrans, FormEditTrans and the
     // dialogs they open), behind the licence check as Program.RunProgram runs it; the rules they
     // rest on (price priority, rounding, the range moves of the date range bar).
     public class TransJobsTests
@@ -400,7 +400,7 @@ namespace TimeTrackMobile.Tests
             Assert.Equal(new[] { tomorrow }, TransNrs());
         }
 
-        // The timer's times are whole minutes (issue 17): stopped late in one second, it starts
+        // The timer's times are whole minutes: stopped late in one second, it starts
         // again early in the next, with no pause.
         [Fact]
         public void StartTimerBooksTheGapAsPauseStopTimerStopsItAndItStartsAgainInTheSameMinute()
@@ -492,7 +492,7 @@ namespace TimeTrackMobile.Tests
             Assert.Equal(within(Today, Today.AddDays(41)), seen["chosen"]);
         }
 
-        // Issue 17: "Välj datum..." drops the picker's calendar down, its days readable; the picked
+        // "Välj datum..." drops the picker's calendar down, its days readable; the picked
         // day is listed with its sums and shown on the bar.
         [Fact]
         public void DateBarChooseDateOpensTheCalendarAndListsThePickedDay()
