@@ -9,7 +9,7 @@ namespace TimeTrackMobile.Tests
     // The embedded resources: every text and image the program reads is there.
     public class ResourceTests
     {
-        // The keys that src/ names in GetString("...") calls, and the ones transrecordlist.cs
+        // The keys that src/ names in GetString("...") calls, and the ones TransDataRow.cs
         // hands to GetString through a variable (the strNoTimer* messages).
         static readonly string[] GetStringKeys =
         {
