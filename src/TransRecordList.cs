@@ -392,12 +392,12 @@ namespace TimeTrackMobile {
 			// top (no parent)
 			if(tr.ParentKey < 0){
 				m_PrntRows.Add(tr);
-				Int64Obj o = new Int64Obj(tr.PrimaryKey);
+				object o = tr.PrimaryKey;
 				if(m_ChldRows.Contains(o) == false){
 					m_ChldRows.Add(o, new ArrayList(5));
 				}
 			}else if(tr.ParentKey >= 0){
-				Int64Obj o = new Int64Obj(tr.ParentKey);
+				object o = tr.ParentKey;
 				if(m_ChldRows.Contains(o) == true){
 					((ArrayList) m_ChldRows[o]).Add(tr);
 				}else{
@@ -419,7 +419,7 @@ namespace TimeTrackMobile {
 				TransDataRow tr = (TransDataRow) m_PrntRows[i];
 				bOk = ItemInsertAt(ref index, tr);
 				// child
-				Int64Obj o = new Int64Obj(tr.PrimaryKey);
+				object o = tr.PrimaryKey;
 				ArrayList al = (ArrayList) m_ChldRows[o];
 				for(int x = al.Count, j = 0;j < x && bOk != false; j++){
 					int _PK = -2;
@@ -531,28 +531,4 @@ namespace TimeTrackMobile {
 		}
 		#endregion
 	}
-
-
-	/// <summary>
-	/// Merkt sich einen Integer-Wert.
-	/// Verwendung als KEY, z.B. in DataRow-UserDataStore.
-	/// </summary>
-	class Int64Obj {
-		public Int64Obj(Int64 value){
-			Value = value;
-		}
-		
-		
-		public override bool Equals(object obj) {
-			return ((Int64Obj) obj).Value == Value;
-		}
-		
-		
-		public override int GetHashCode() {
-			return Value.GetHashCode();
-		}
-		
-		public Int64 Value;
-	}
-
 }
