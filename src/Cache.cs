@@ -57,11 +57,11 @@ namespace TimeTrackMobile
 				set { m_BusareaName = value; }
 			}
 
-			public Service(long serNr, short busareaNr, string busareName)
+			public Service(long serNr, short busareaNr, string busareaName)
 			{
 				m_SerNr = serNr;
 				m_BusareaNr = busareaNr;
-				m_BusareaName = busareName;
+				m_BusareaName = busareaName;
 			}
 		}
 

@@ -1757,7 +1757,7 @@ namespace TimeTrackMobile
             // handle visibility depending on ser type
             // o   so controls are visible or invisible if needed                               
             ChangeVisibilityForDeb(SerType);
-            ChangeVisiblityForReal(SerType); 
+            ChangeVisibilityForReal(SerType); 
         }
 
         private void CheckStateCBs()
@@ -1917,7 +1917,7 @@ namespace TimeTrackMobile
             txtSumAmount2.Visible = vis;
         }
 
-        private void ChangeVisiblityForReal(char SerType)
+        private void ChangeVisibilityForReal(char SerType)
         {
             bool enableStartStop = false;
             bool enableMeter     = false;

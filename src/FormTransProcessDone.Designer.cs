@@ -98,7 +98,7 @@ namespace TimeTrackMobile
             this.MinimizeBox = false;
             this.Name = "FormTransProcessDone";
             this.Text = "";
-            this.Load += new System.EventHandler(this.FormTransExportDone_Load);
+            this.Load += new System.EventHandler(this.FormTransProcessDone_Load);
             this.ResumeLayout(false);
 
 		}

@@ -15,7 +15,7 @@ namespace TimeTrackMobile
 
         }
 
-        private void FormTransExportDone_Load(object sender, EventArgs e)
+        private void FormTransProcessDone_Load(object sender, EventArgs e)
         {
             SIPEnabled = false;
         }

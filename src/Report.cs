@@ -543,7 +543,7 @@ namespace TimeTrackMobile
 						m_ColumnSums[j,i] = new ReportSummable(CrntSumType);
 					}
 					m_CrntCellSumVals[i] = new ReportSummable(CrntSumType);
-					AssignUseColumnsArrarys(ref m_MaxNotNLIndex, ref m_MaxNLIndex, i, CrntColumn);
+					AssignUseColumnsArrays(ref m_MaxNotNLIndex, ref m_MaxNLIndex, i, CrntColumn);
 				}
 			}
 			else {
@@ -554,7 +554,7 @@ namespace TimeTrackMobile
 						m_ColumnSums[j,i].Zero(CrntSumType);
 					}
 					m_CrntCellSumVals[i].Zero(CrntSumType);
-					AssignUseColumnsArrarys(ref m_MaxNotNLIndex, ref m_MaxNLIndex, i, CrntColumn);
+					AssignUseColumnsArrays(ref m_MaxNotNLIndex, ref m_MaxNLIndex, i, CrntColumn);
 				}
 			}
 			// Terminate the index arrays with -1 if there are unused columns
@@ -566,7 +566,7 @@ namespace TimeTrackMobile
 			}
 		}
 
-		private void AssignUseColumnsArrarys(ref int NotNLIndex, ref int NLIndex, int ColIndex, ReportColumn CrntColumn)
+		private void AssignUseColumnsArrays(ref int NotNLIndex, ref int NLIndex, int ColIndex, ReportColumn CrntColumn)
 		{
 			if(CrntColumn.Use) {
 				if(CrntColumn.Newline) {
@@ -731,7 +731,7 @@ namespace TimeTrackMobile
 			}
 			
 			int count;
-			bool bFirsTime;
+			bool bFirstTime;
 			int i;
 			// Only group-bys marked Use are added to ORDER BY, in array order. Rows must come back
 			// sorted this way, because a group is closed when its value changes from the previous
@@ -739,12 +739,12 @@ namespace TimeTrackMobile
 			if(m_GroupBys != null) {
 				count = m_GroupBys.Length;
 				if(count > 0) {
-					bFirsTime = true;
+					bFirstTime = true;
 					for(i = 0; i < count; i++) {
 						if(m_GroupBys[i].Use) {
-							if(bFirsTime) {
+							if(bFirstTime) {
 								m_Buffer.Append(" ORDER BY ");
-								bFirsTime = false;
+								bFirstTime = false;
 							}
 							else {
 								m_Buffer.Append(",");
