@@ -599,9 +599,9 @@ namespace TimeTrackMobile
 
         internal void SetFormPos (ushort div)
         {
-            Rectangle SPS = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
+            Rectangle ScreenBounds = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
             // Left is computed from the screen width, so the form is centred horizontally.
-            this.Left = (SPS.Right - SPS.Left - (this.Right - this.Left)) / 2;
+            this.Left = (ScreenBounds.Right - ScreenBounds.Left - (this.Right - this.Left)) / 2;
 
             // div 1..4 sets the vertical divisor; 0 or above 4 centres the form.
             if (div > 0 && div <= 4)
@@ -612,11 +612,11 @@ namespace TimeTrackMobile
                 // of the screen. This allows additional space for the SIP to be brought up. If
                 // we wish to have room for about 10 lines, use 4. If we wish to have room for
                 // about 5 lines, use 2.
-                this.Top = (SPS.Bottom - SPS.Top - (this.Bottom - this.Top)) / div;
+                this.Top = (ScreenBounds.Bottom - ScreenBounds.Top - (this.Bottom - this.Top)) / div;
             }
             else
             {
-                this.Top = (SPS.Bottom - SPS.Top - (this.Bottom - this.Top)) / 2;
+                this.Top = (ScreenBounds.Bottom - ScreenBounds.Top - (this.Bottom - this.Top)) / 2;
             }
         }
 

@@ -193,9 +193,7 @@ namespace TimeTrackMobile
 		protected override void InputPanelEnabledChanged()
 		{
 			InputPanel ip = FormBase.InputPanel;
-			Rectangle recipring = new Rectangle();
-			recipring = ip.Bounds;
-			int heightIp = recipring.Height;
+			int heightIp = ip.Bounds.Height;
 			// Showing the input panel shrinks the list and lifts the edit field by the panel
 			// height; hiding it reverses the same amount.
 			ChangeCtrlsPos(FormBase.SIPEnabled ? -heightIp : heightIp);

@@ -209,16 +209,16 @@ namespace TimeTrackMobile {
 
             bool isCount = TableSer.TypeIsCount(ix);
             fldUnit.Visible = lblUnit.Visible = isCount;
-            string cup;
+            string countUnit;
             if (isCount) {
                 // Only new records take the count unit from the settings. Existing records keep
                 // the unit stored with them.
                 if (IsNew) {      // 2006-08-31/7.0.5 Fix - Unit should change also after default is set
                     // Use default from Setting
-                    cup = TTSystem.GetSettingAsString(TTSystem.PersistKeyEnum.KEY_COUNTUNIT);
+                    countUnit = TTSystem.GetSettingAsString(TTSystem.PersistKeyEnum.KEY_COUNTUNIT);
                     // The setting is cut to the box's MaxLength. For example, a 10-character
                     // setting in a box with MaxLength 6 keeps the first 6 characters.
-                    fldUnit.Text = cup.Substring(0, Math.Min(cup.Length, fldUnit.MaxLength));
+                    fldUnit.Text = countUnit.Substring(0, Math.Min(countUnit.Length, fldUnit.MaxLength));
                 }
             } else {
                 // Types that are not counts clear the unit, so the hidden box carries no leftover

@@ -45,9 +45,9 @@ namespace TimeTrackMobile {
 			if(m_Max - m_Min <= 0){
 				return;
 			}
-			Rectangle ClipRect = this.ClientRectangle;
-			Rectangle drawRect = new Rectangle(ClipRect.X, ClipRect.Y,
-				ClipRect.Width * (m_Value - m_Min) / (m_Max - m_Min), ClipRect.Height);
+			Rectangle ClientRect = this.ClientRectangle;
+			Rectangle drawRect = new Rectangle(ClientRect.X, ClientRect.Y,
+				ClientRect.Width * (m_Value - m_Min) / (m_Max - m_Min), ClientRect.Height);
 			GradientFill.Fill(e.Graphics, drawRect, TTSystem.ListSelBackBeginColor, TTSystem.ListSelBackEndColor, GradientFill.FillDirection.TopToBottom);
 		}
 		

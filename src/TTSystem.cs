@@ -1621,20 +1621,20 @@ namespace TimeTrackMobile {
 			m_TmpBuffer.Append(m_CultureInfo.DateTimeFormat.ShortDatePattern);
 
 			// look for 'y'
-			int FirstK = -1;
+			int YearSepIndex = -1;
 			for (int i = 0; i < m_TmpBuffer.Length; ++ i) {
 				if (m_TmpBuffer[i] == 'y') {
 					if (i == 0) {
-						FirstK = 0;
+						YearSepIndex = 0;
 					} else {
-						FirstK = i - 1;
+						YearSepIndex = i - 1;
 					}
 					m_TmpBuffer.Remove(i, 1);
 					-- i;
 				}
 			}
-			if (FirstK != -1) {	// if found remove char
-				m_TmpBuffer.Remove(FirstK, 1);
+			if (YearSepIndex != -1) {	// if found remove char
+				m_TmpBuffer.Remove(YearSepIndex, 1);
 			}
 			m_UltraShortDatePattern = m_TmpBuffer.ToString();
 

@@ -361,7 +361,7 @@ namespace TimeTrackMobile
         #region Version check
         internal static bool CheckVersion()
         {
-            bool McRetn = true;
+            bool Result = true;
             DBTask task = new DBTask();
             try
             {
@@ -373,14 +373,14 @@ namespace TimeTrackMobile
             {}
             catch (Exception exc)
             {
-                McRetn = false;
+                Result = false;
                 TTSystem.ShowException(exc);
             }
             finally
             {
                 task.ConnClose();
             }
-            return McRetn;
+            return Result;
         }
         #endregion
         //---------------------------------------------------------------

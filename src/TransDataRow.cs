@@ -126,13 +126,13 @@ namespace TimeTrackMobile
 				string strProj =                 ((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_PROJ]).Value;
 				string strSer  =                 ((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_SER]).Value;
 				string strTyp  =                 ((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_SERTYPE]).Value;
-				int    nAG     = Convert.ToInt32(((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_SERBUSAREA]).Value);
+				int    serBusareaNr = Convert.ToInt32(((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_SERBUSAREA]).Value);
                 
                 long cli  = Convert.ToInt64(strCli);
                 long proj = Convert.ToInt64(strProj);
                 long ser  = Convert.ToInt64(strSer);
 
-				filterDef = new TransFilterDefinition(code, cli, proj, ser, strTyp, nAG);
+				filterDef = new TransFilterDefinition(code, cli, proj, ser, strTyp, serBusareaNr);
 			}
 
 			return filterDef;
