@@ -145,7 +145,7 @@ namespace TimeTrackMobile
 
 			// Hashtable keys are boxed, so the key must be a long, as it is here. An int of the
 			// same value would not match the entry stored by AttFind.
-			object v = (object)m_AttCache[attnr];
+			object v = m_AttCache[attnr];
 			if (v != null)
 			{
 				Attention att = (Attention)v;
@@ -164,7 +164,7 @@ namespace TimeTrackMobile
 			long sernr = (long)editRS[0];
 			short busareanr = (short)editRS[31];
 
-			object v = (object)m_SerCache[sernr];
+			object v = m_SerCache[sernr];
 			if (v != null)
 			{
 				Service ser = (Service)v; 
@@ -182,7 +182,7 @@ namespace TimeTrackMobile
 			long clinr = editRS.GetInt64(0);
 			string name = editRS.GetString(24);
 
-			object v = (object)m_CliCache[clinr];
+			object v = m_CliCache[clinr];
 			if (v != null)
 			{
 				Client cli = (Client)v;
@@ -199,7 +199,7 @@ namespace TimeTrackMobile
 			// A null in column 29 makes the bool cast throw before the cache is touched.
 			bool done = (bool)editRS[29];
 
-			object v = (object)m_ProjCache[projnr];
+			object v = m_ProjCache[projnr];
 			if (v != null)
 			{
 				Project proj = (Project)v;
@@ -216,7 +216,7 @@ namespace TimeTrackMobile
 		/// </summary>
 		internal static void ProjTypeUpdate(long projTypeNr, string name)
 		{
-			object v = (object)m_ProjTypeCache[projTypeNr];
+			object v = m_ProjTypeCache[projTypeNr];
 			if (v != null)
 			{
 				ProjType projType = (ProjType)v;

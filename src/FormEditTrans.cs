@@ -1682,7 +1682,7 @@ namespace TimeTrackMobile
                     bool hasUserCost = m_RSSer.GetBoolean(5);
                     if (hasUserCost && TableSer.TypeHasUserCostPerUnit(serType))
                     {
-                        fldUserCostPerHour.Text = TTSystem.Decimal2CurrencyString((FixedDecimal)(TTSystem.EmpTotalCost));
+                        fldUserCostPerHour.Text = TTSystem.Decimal2CurrencyString(TTSystem.EmpTotalCost);
                     }
                     else
                     {

@@ -1168,8 +1168,8 @@ namespace TimeTrackMobile {
 			}
 			m_EmpName = resultSet.GetString(16);
 			m_EmpEmpNr = resultSet.GetString(15);
-			m_EmpTotalCost = (FixedDecimal) ((decimal) resultSet.GetDecimal(23) +
-					(decimal) resultSet.GetDecimal(22));
+			m_EmpTotalCost = (FixedDecimal) (resultSet.GetDecimal(23) +
+					resultSet.GetDecimal(22));
 			m_EmpRoundSeconds = resultSet.GetByte(31) * 60;
 			m_EmpCode = long.MaxValue;	// allow all restrictions
 			m_EmpCode &= ~0x10000L;

@@ -117,16 +117,16 @@ namespace TimeTrackMobile
 		{
 			TransFilterDefinition filterDef = null;
 			// Returns null when there is no Filter element. If the element exists but an attribute
-			// is missing, the cast or Value access throws instead of returning null.
+			// is missing, the Value access throws instead of returning null.
 			System.Xml.XmlNode xmlFilter = xmlWhere.SelectSingleNode(TRANSFILTER_XML_FILTER);
             if (xmlFilter != null)
             {
-				int    code    = Convert.ToInt32(((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_CODE]).Value);
-				string strCli  =                 ((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_CLI]).Value;
-				string strProj =                 ((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_PROJ]).Value;
-				string strSer  =                 ((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_SER]).Value;
-				string strTyp  =                 ((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_SERTYPE]).Value;
-				int    serBusareaNr = Convert.ToInt32(((System.Xml.XmlNode) xmlFilter.Attributes[TRANSFILTER_XML_SERBUSAREA]).Value);
+				int    code    = Convert.ToInt32(xmlFilter.Attributes[TRANSFILTER_XML_CODE].Value);
+				string strCli  =                 xmlFilter.Attributes[TRANSFILTER_XML_CLI].Value;
+				string strProj =                 xmlFilter.Attributes[TRANSFILTER_XML_PROJ].Value;
+				string strSer  =                 xmlFilter.Attributes[TRANSFILTER_XML_SER].Value;
+				string strTyp  =                 xmlFilter.Attributes[TRANSFILTER_XML_SERTYPE].Value;
+				int    serBusareaNr = Convert.ToInt32(xmlFilter.Attributes[TRANSFILTER_XML_SERBUSAREA].Value);
                 
                 long cli  = Convert.ToInt64(strCli);
                 long proj = Convert.ToInt64(strProj);
