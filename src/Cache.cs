@@ -140,8 +140,8 @@ namespace TimeTrackMobile
 		/// </summary>
 		internal static void AttUpdate(SqlCeResultSet editRS)
 		{
-			long attnr = (long)editRS[0];
-			string name = (string)editRS[17];
+			long attnr = (long)editRS[TableAtt.EDIT_NR];
+			string name = (string)editRS[TableAtt.EDIT_NAME];
 
 			// Hashtable keys are boxed, so the key must be a long, as it is here. An int of the
 			// same value would not match the entry stored by AttFind.
@@ -157,12 +157,12 @@ namespace TimeTrackMobile
 
 		/// <summary>
 		/// busareaName comes from the caller and is not read from editRS, so it must belong to the
-		/// business area number in column 31.
+		/// business area number in TableSer.EDIT_BUSAREA_NR.
 		/// </summary>
 		internal static void SerUpdate(SqlCeResultSet editRS, string busareaName)
 		{
-			long sernr = (long)editRS[0];
-			short busareanr = (short)editRS[31];
+			long sernr = (long)editRS[TableSer.EDIT_NR];
+			short busareanr = (short)editRS[TableSer.EDIT_BUSAREA_NR];
 
 			object v = m_SerCache[sernr];
 			if (v != null)
@@ -177,10 +177,10 @@ namespace TimeTrackMobile
 
 		internal static void CliUpdate(SqlCeResultSet editRS)
 		{
-			// The typed getters throw on DBNull, so the key and the name in column 24 must not be
+			// The typed getters throw on DBNull, so the key and the name must not be
 			// null.
-			long clinr = editRS.GetInt64(0);
-			string name = editRS.GetString(24);
+			long clinr = editRS.GetInt64(TableCli.EDIT_NR);
+			string name = editRS.GetString(TableCli.EDIT_NAME);
 
 			object v = m_CliCache[clinr];
 			if (v != null)
@@ -194,10 +194,10 @@ namespace TimeTrackMobile
 
 		internal static void ProjUpdate(SqlCeResultSet editRS)
 		{
-			long projnr = (long)editRS[0];
-			string name = (string)editRS[23];
-			// A null in column 29 makes the bool cast throw before the cache is touched.
-			bool done = (bool)editRS[29];
+			long projnr = (long)editRS[TableProj.EDIT_NR];
+			string name = (string)editRS[TableProj.EDIT_NAME];
+			// A null in EDIT_DONE makes the bool cast throw before the cache is touched.
+			bool done = (bool)editRS[TableProj.EDIT_DONE];
 
 			object v = m_ProjCache[projnr];
 			if (v != null)

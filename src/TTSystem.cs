@@ -1160,17 +1160,17 @@ namespace TimeTrackMobile {
 		// Method:		EmpUpdate
 		// -----------------------------------------------------------------------
 		static internal void EmpUpdate(SqlCeResultSet resultSet) {
-			if (! resultSet.IsDBNull(17)) {
-				string InitStr = resultSet.GetString(17);
+			if (! resultSet.IsDBNull(TableEmp.EDIT_INIT)) {
+				string InitStr = resultSet.GetString(TableEmp.EDIT_INIT);
 				m_EmpInit = InitStr.TrimEnd(new char[] { ' ' });
 			} else {
 				m_EmpInit = string.Empty;
 			}
-			m_EmpName = resultSet.GetString(16);
-			m_EmpEmpNr = resultSet.GetString(15);
-			m_EmpTotalCost = (FixedDecimal) (resultSet.GetDecimal(23) +
-					resultSet.GetDecimal(22));
-			m_EmpRoundSeconds = resultSet.GetByte(31) * 60;
+			m_EmpName = resultSet.GetString(TableEmp.EDIT_NAME);
+			m_EmpEmpNr = resultSet.GetString(TableEmp.EDIT_EMPNR);
+			m_EmpTotalCost = (FixedDecimal) (resultSet.GetDecimal(TableEmp.EDIT_COSTS) +
+					resultSet.GetDecimal(TableEmp.EDIT_SALARY));
+			m_EmpRoundSeconds = resultSet.GetByte(TableEmp.EDIT_TRANS_ROUND) * 60;
 			m_EmpCode = long.MaxValue;	// allow all restrictions
 			m_EmpCode &= ~0x10000L;
 		}
