@@ -58,7 +58,7 @@ namespace TimeTrackMobile
             }
             else
                 sep = m_TimeSep;
-            long hours = secs / 3600;
+            long hours = secs / TTSystem.HOURLEN;
             if (negative)
                 hours = -hours;
             shortTime = String.Format("{0}{1:d}{2}{3:d2}", (negative && hours == 0) ? "-" : "", hours, sep, minutes);
@@ -94,7 +94,7 @@ namespace TimeTrackMobile
             }
             bool negHours = (m_TmpTimeVal.Length > 0) && (m_TmpTimeVal[0] == '-');
             if (m_TmpTimeVal.Length > 0)
-                lNewVal += Convert.ToInt64(m_TmpTimeVal.ToString()) * 3600;
+                lNewVal += Convert.ToInt64(m_TmpTimeVal.ToString()) * TTSystem.HOURLEN;
             for (; i <= length; i++)
             {
                 if (Char.IsDigit(CtrlText[i]))

@@ -125,7 +125,7 @@ namespace TimeTrackMobile
             // The picker is capped at 86400 seconds (24 h) and gets 28800 (8 h) as its extra
             // value; the fields change only when the dialog returns true.
             if (FormSelectElapsedTime.ShowSingleInstance(this, TTSystem.Seconds2String(wt),
-                                                           false, 86400L, 28800L))
+                                                           false, TTSystem.DAYLEN, 28800L))
             {   // Selektierte Zeit in Felder setzen
                 FormSelectElapsedTime fsel = FormSelectElapsedTime.GetSingleInstance();
                 fldWorkTimeHour.Text = fsel.Hours.ToString();

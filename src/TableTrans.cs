@@ -1105,7 +1105,7 @@ namespace TimeTrackMobile
                         // per hour. For example, 125 s becomes 120 s, and at a price of 600 gives
                         // 120*600/3600 = 20.
                         DebQuantity = (DebQuantity / 60) * 60; // same principle as with pause time - truncate at minutes...
-                        NetAmount = DebQuantity * NetAmount / 3600;
+                        NetAmount = DebQuantity * NetAmount / TTSystem.HOURLEN;
                         break;
                     case TableSer.TYPEOFSER_D_STR:
                         NetAmount = DebQuantity * NetAmount;
@@ -1198,8 +1198,8 @@ namespace TimeTrackMobile
                 case TableSer.TYPEOFSER_T_STR: // Non typed transaction:s was treated as "Overtid/Tim" in earlier versions. No problemo
                     // Per-unit costs for T and F are per hour of real time (seconds/3600). For
                     // example, 5400 s at 200 gives 300.
-                    UserCostRes = UserCostPerUnit * RealTime / 3600;
-                    SerCostRes = SerCostPerUnit * RealTime / 3600;
+                    UserCostRes = UserCostPerUnit * RealTime / TTSystem.HOURLEN;
+                    SerCostRes = SerCostPerUnit * RealTime / TTSystem.HOURLEN;
                     RetnVal = UserCostRes + SerCostRes + SerFixCost;
                     break;
                 case TableSer.TYPEOFSER_C_STR:
@@ -1212,7 +1212,7 @@ namespace TimeTrackMobile
                     RetnVal = SerCostRes + SerFixCost;
                     break;
                 case TableSer.TYPEOFSER_A_STR:
-                    UserCostRes = UserCostPerUnit * RealTime / 3600;
+                    UserCostRes = UserCostPerUnit * RealTime / TTSystem.HOURLEN;
                     // For A only the user's time cost counts. The fixed cost is ignored.
                     RetnVal = UserCostRes;
                     break;
@@ -1222,8 +1222,8 @@ namespace TimeTrackMobile
                     TTSystem.WarnBoxOnlyOK(Resources.INTIllegalSerType);
                     break;
                 case TableSer.TYPEOFSER_F_STR:
-                    UserCostRes = UserCostPerUnit * RealTime / 3600;
-                    SerCostRes = SerCostPerUnit * RealTime / 3600;
+                    UserCostRes = UserCostPerUnit * RealTime / TTSystem.HOURLEN;
+                    SerCostRes = SerCostPerUnit * RealTime / TTSystem.HOURLEN;
                     RetnVal = UserCostRes + SerCostRes + SerFixCost;
                     break;
             }
