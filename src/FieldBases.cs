@@ -424,7 +424,7 @@ namespace TimeTrackMobile
 			m_ParseHandler = new ConvertEventHandler(Parse);
 			// An explicit MaxLength greater than 0 wins. A value of 0 falls back to the column's
 			// length.
-			Control.MaxLength = (MaxLength > 0 ? Control.MaxLength = (int)MaxLength : (int)ResultSet.GetSqlMetaData(m_Ordinal).MaxLength);
+			Control.MaxLength = (MaxLength > 0 ? MaxLength : (int)ResultSet.GetSqlMetaData(m_Ordinal).MaxLength);
 			SetCtrlMode(Control, InputMode.Numeric);
 		}
 

@@ -2035,8 +2035,7 @@ namespace TimeTrackMobile
 
         private long GetRealTimeFromGUI()
         {
-            long RealTime = TableTrans.RealTimeGet(m_Start, m_Stop, m_Pause, GetSerTypeFromGUI());
-            return RealTime;
+            return TableTrans.RealTimeGet(m_Start, m_Stop, m_Pause, GetSerTypeFromGUI());
         }
 
         private void SetRealTimeInGUI(long NewRealTime)

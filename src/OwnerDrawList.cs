@@ -110,8 +110,7 @@ namespace TimeTrackMobile
 		}
 		internal bool ItemValidIndex(int Index)
 		{
-			bool rc = Index>=0 && Index<m_ListItems.Count;
-			return rc;
+			return Index>=0 && Index<m_ListItems.Count;
 		}
 
 

@@ -113,8 +113,7 @@ namespace TimeTrackMobile
                     // 20000 is only the starting capacity; the stream grows if the PNG is larger.
                     m_MemoryStream = new MemoryStream(20000);
                     m_OffScreenBitmap.Save(m_MemoryStream, ImageFormat.Png);
-                    byte[] Image = m_MemoryStream.ToArray();
-                    return Image;
+                    return m_MemoryStream.ToArray();
                 }
                 else
                     return new Byte[0];

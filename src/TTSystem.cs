@@ -842,8 +842,7 @@ namespace TimeTrackMobile {
 			int minutes = 0;
 			int seconds = 0;
 			SplitSecondsIntoEverything(InSeconds, ref days, ref hours, ref minutes, ref seconds);
-			TimeSpan TS = new TimeSpan(days, hours, minutes, seconds);
-			return TS;
+			return new TimeSpan(days, hours, minutes, seconds);
 		}
 
 		// -----------------------------------------------------------------------
