@@ -22,7 +22,7 @@ namespace TimeTrackMobile
             InitializeComponent();
             GotFocus += new EventHandler(ComboList_GotFocus);
         }
-        #region oops
+        #region Focus
         /// <summary>
         /// Focus goes to the open list if it is shown, otherwise to the label, so the user control
         /// itself never keeps focus.

@@ -2738,7 +2738,7 @@ namespace TimeTrackMobile
         #endregion ConnhandlingStuff
 
 
-        #region glueCodeBoundaryCtrls
+        #region Paint handlers
 
         private void FormEditTrans_Paint(object sender, PaintEventArgs e)
         {
@@ -2766,7 +2766,7 @@ namespace TimeTrackMobile
         {
         }
 
-        #endregion glueCodeBoundaryCtrls
+        #endregion Paint handlers
 
 
         #region DrawStuff

@@ -860,7 +860,7 @@ namespace TimeTrackMobile
             }
         }
         #endregion
-        #region edit - new snd copy trans
+        #region edit - new and copy trans
         private void buttEdit_Click(object sender, System.EventArgs e)
         {
             DoEdit();
@@ -919,7 +919,7 @@ namespace TimeTrackMobile
             }
         }
         #endregion
-        #region timer interrutpt (update list)
+        #region timer interrupt (update list)
         private void timer1_Tick(object sender, System.EventArgs e)
         {
             if (m_AllowTimerEvent == 0 && !m_DateRangeHandler.Processing)
