@@ -186,7 +186,7 @@ namespace TimeTrackMobile
             {
                 // Values are enclosed and an enclosure character inside a value is doubled, so
                 // separators and line breaks inside a value stay within its field.
-                if (!String.IsNullOrEmpty(m_FieldEnclose) && StrVal != null)
+                if (!String.IsNullOrEmpty(m_FieldEnclose))
                     StrVal = StrVal.Replace(m_FieldEnclose, m_FieldEnclose + m_FieldEnclose);
                 m_StreamWriter.Write(m_FieldEnclose);
                 m_StreamWriter.Write(StrVal);
