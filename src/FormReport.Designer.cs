@@ -168,17 +168,17 @@ namespace TimeTrackMobile
       // lblUse1
       // 
       this.lblUse1.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-      this.lblUse1.Location = new System.Drawing.Point(89, 2);
+      this.lblUse1.Location = new System.Drawing.Point(89, 0);
       this.lblUse1.Name = "lblUse1";
-      this.lblUse1.Size = new System.Drawing.Size(34, 14);
+      this.lblUse1.Size = new System.Drawing.Size(34, 16);
       this.lblUse1.Text = "Use";
       // 
       // lblSum
       // 
       this.lblSum.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-      this.lblSum.Location = new System.Drawing.Point(128, 2);
+      this.lblSum.Location = new System.Drawing.Point(128, 0);
       this.lblSum.Name = "lblSum";
-      this.lblSum.Size = new System.Drawing.Size(33, 14);
+      this.lblSum.Size = new System.Drawing.Size(33, 16);
       this.lblSum.Text = "Sum";
       // 
       // lblReportName
@@ -376,17 +376,17 @@ namespace TimeTrackMobile
       // lblNewline
       // 
       this.lblNewline.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-      this.lblNewline.Location = new System.Drawing.Point(95, 2);
+      this.lblNewline.Location = new System.Drawing.Point(95, 0);
       this.lblNewline.Name = "lblNewline";
-      this.lblNewline.Size = new System.Drawing.Size(56, 14);
+      this.lblNewline.Size = new System.Drawing.Size(56, 16);
       this.lblNewline.Text = "Newline";
       // 
       // lblUse2
       // 
       this.lblUse2.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-      this.lblUse2.Location = new System.Drawing.Point(56, 2);
+      this.lblUse2.Location = new System.Drawing.Point(56, 0);
       this.lblUse2.Name = "lblUse2";
-      this.lblUse2.Size = new System.Drawing.Size(34, 14);
+      this.lblUse2.Size = new System.Drawing.Size(34, 16);
       this.lblUse2.Text = "Use";
       // 
       // chklbColumns

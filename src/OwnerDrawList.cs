@@ -146,12 +146,16 @@ namespace TimeTrackMobile
 		}
 		void AssignItemHeight()
 		{
-			Graphics gr = CreateGraphics();
+			// Measured on a bitmap, not on the control: a window made here, before the parent has
+			// one, stays outside its parent under Mono.
+			Bitmap bmp = new Bitmap(1,1);
+			Graphics gr = Graphics.FromImage(bmp);
 			// The row height is the text height of a sample string plus padding, and it follows
 			// the font through the Font setter.
 			m_ItemHeight = (int)gr.MeasureString("Ag",Font).Height;
 			m_ItemHeight += IsVGA() ? 6 : 3;
 			gr.Dispose();
+			bmp.Dispose();
 		}
 
 		[DefaultValue(true)]
