@@ -100,14 +100,16 @@ namespace TimeTrackMobile
         }
 
         /// <summary>
-        /// Stop is not copied. The change handler rebuilds it, but only if the index actually
-        /// changes.
+        /// Takes the other's range and kind, and shows the range on the label even when the kind
+        /// was already selected.
         /// </summary>
         internal void CopySettings(DateRangeHandler other)
         {
             this.m_StartDateTime = other.m_StartDateTime;
+            this.m_StopDateTime = other.m_StopDateTime;
             this.m_PeriodLen = other.m_PeriodLen;
             this.m_Combo.SelectedIndex = other.m_Combo.SelectedIndex;
+            this.CheckDateAndShowOnLabel();
         }
 
         /// <summary>
@@ -224,8 +226,8 @@ namespace TimeTrackMobile
             this.m_Buffer.Length = 0;
             int weekOfYear = TTSystem.GetWeekOfYear(this.m_StartDateTime);
             this.m_Buffer.AppendFormat("{0} {1} {2}", TimeTrackMobile.Properties.Resources.strTRWeek, weekOfYear, this.m_StartDateTime.ToString(TTSystem.ShortDatePattern));
-            // Only the week number is compared, not the year.
-            if (AppendStr && (weekOfYear == this.m_ThisWeek))
+            // The same week number less than a week away is this week, not one of another year.
+            if (AppendStr && (weekOfYear == this.m_ThisWeek) && (Math.Abs((this.m_StartDateTime - this.m_ThisDay).TotalDays) < 7.0))
             {
                 this.m_Buffer.AppendFormat(" {0}", TimeTrackMobile.Properties.Resources.strTRThisWeek);
             }
@@ -261,13 +263,20 @@ namespace TimeTrackMobile
         }
 
         /// <summary>
-        /// Switches to the single-day kind at the given day. The range is recomputed only if the
-        /// index changes.
+        /// Switches to the single-day kind at the given day. With that kind already selected, no
+        /// index change comes, so the handler is run here.
         /// </summary>
         internal void GotoDate(DateTime gotoDate)
         {
             this.m_StartDateTime = TTSystem.DateTime2DayStart(gotoDate);
-            this.m_Combo.SelectedIndex = 0;
+            if (this.m_Combo.SelectedIndex == 0)
+            {
+                this.cmb_SelectedIndexChanged(this, EventArgs.Empty);
+            }
+            else
+            {
+                this.m_Combo.SelectedIndex = 0;
+            }
         }
 
         private void cmb_SelectedIndexChanged(object sender, EventArgs e)
