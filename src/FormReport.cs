@@ -66,7 +66,6 @@ namespace TimeTrackMobile
     {
       TranslateMenuItem(buttOK, Resources.buttCreate);      // Create report and view
       TranslateMenuItem(buttCancel, Resources.buttDone);    // Close report dlg
-      rbDetailed.Checked = true;
       m_TransTableDirty = false;
       InitTabs();
       // Loaded reports are kept on the form across showings. If the previous showing left unsaved

@@ -1563,9 +1563,9 @@ namespace TimeTrackMobile
 
                         if(m_FilterDef.SerBusareaNr >= 0 && HasCBFiltCode(CB_CODE_FILT_SERBUSAREA))
                         {
-                            // This filters on the joined ser table, so it only works in queries
-                            // that contain the ser join.
-                            m_FilterSelectCommand.Append(" AND ser.busarea_nr=").Append(m_FilterDef.SerBusareaNr);
+                            // The tasks of the area are looked up in ser, so that the condition
+                            // also holds where trans stands alone (mark as invoiced, delete).
+                            m_FilterSelectCommand.Append(" AND trans.ser_nr IN (SELECT nr FROM ser WHERE busarea_nr=").Append(m_FilterDef.SerBusareaNr).Append(")");
                         }
                     }
                 }

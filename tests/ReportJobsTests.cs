@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -252,6 +253,108 @@ namespace TimeTrackMobile.Tests
             Assert.NotEmpty(error);
             Assert.Equal(Properties.Resources.strRestoreFailed, failed);
             Assert.Equal(4L, Scalar("SELECT COUNT(*) FROM trans"));
+        }
+
+        // Each list sits in its tab's window, which Mono does not move it into once it has a window
+        // of its own before the tab has one; each header shows its text.
+        [Fact]
+        public void ReportFieldsAndArrangeTabsShowTheirListsAndHeaders()
+        {
+            Seed();
+            List<string> wrong = new List<string>();
+            InMainWindow(main => Dialogs.Click(main, "miReports_Click"),
+                report =>
+                {
+                    foreach (string[] tab in new[] { new[] { "tabPage2", "chklbColumns", "lblUse2", "lblNewline" },
+                        new[] { "tabPage3", "chklbGroupBys", "lblUse1", "lblSum" } })
+                    {
+                        TabPage page = Dialogs.Field<TabPage>(report, tab[0]);
+                        Dialogs.Field<TabControl>(report, "tabCtrl").SelectedTab = page;
+                        Application.DoEvents();
+                        CheckListBox list = Dialogs.Field<CheckListBox>(report, tab[1]);
+                        if (XParent(XParent(list.Handle)) != page.Handle)
+                        {
+                            wrong.Add(tab[1] + " is outside its tab");
+                        }
+                        for (int i = 2; i < tab.Length; i++)
+                        {
+                            Label header = Dialogs.Field<Label>(report, tab[i]);
+                            using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(header.Width, header.Height))
+                            {
+                                header.DrawToBitmap(shot, new System.Drawing.Rectangle(System.Drawing.Point.Empty, shot.Size));
+                                int ink = 0;
+                                for (int x = 0; x < shot.Width; x++)
+                                {
+                                    for (int y = 0; y < shot.Height; y++)
+                                    {
+                                        ink += shot.GetPixel(x, y).GetBrightness() < 0.3 ? 1 : 0;
+                                    }
+                                }
+                                if (ink == 0)
+                                {
+                                    wrong.Add(tab[i] + " is blank");
+                                }
+                            }
+                        }
+                    }
+                    report.DialogResult = DialogResult.Cancel;
+                });
+            Assert.Empty(wrong);
+        }
+
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+
+        [DllImport("libX11")]
+        private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        private static IntPtr XParent(IntPtr window)
+        {
+            IntPtr root, parent, children;
+            int count;
+            XQueryTree(XOpenDisplay(IntPtr.Zero), window, out root, out parent, out children, out count);
+            return parent;
+        }
+
+        // A report of the summed type opens with Summed checked, not Detailed.
+        [Fact]
+        public void ReportFormOpensWithTheTypeOfTheSelectedReport()
+        {
+            TestHome.Fresh();
+            bool summed = false, detailed = true;
+            using (FormReport form = new FormReport())
+            {
+                Dialogs.Field<ComboBox>(form, "cmbReports").SelectedIndex = 3;   // Amounts per contact and project
+                Dialogs.Answer(() => form.ShowDialog(), report =>
+                {
+                    summed = Dialogs.Field<RadioButton>(report, "rbSummed").Checked;
+                    detailed = Dialogs.Field<RadioButton>(report, "rbDetailed").Checked;
+                    report.DialogResult = DialogResult.Cancel;
+                });
+            }
+            Assert.True(summed);
+            Assert.False(detailed);
+        }
+
+        // Mark as invoiced and Delete of the done dialog work on trans alone, with the report's filter.
+        [Fact]
+        public void MarkAsInvoicedAndDeleteKeepToTheReportsBusinessArea()
+        {
+            Seed();
+            long sand = NewRow(new TableSer(), null, "Sand");
+            Scalar("UPDATE ser SET busarea_nr=1 WHERE nr=" + sand);
+            Scalar("UPDATE trans SET ser_nr=" + sand + " WHERE comment IN ('first', 'yesterday')");
+            TableTrans table = new TableTrans(false, null);
+            table.DateRangeHandler = new DateRangeHandler(new ComboClone(), false, new ImageButton(), new ImageButton(), new Label());
+            table.FilterDef = new TransFilterDefinition(TableTrans.NoFilterSelection | TableTrans.CB_CODE_FILT_SERBUSAREA, -1, -1, -1, null, 1);
+            using (DBTask db = new DBTask())
+            {
+                db.ExecuteNonQuery(table.ReportMarkAsInvoicedSqlCmd(), table.Name);
+                Assert.Equal("first", Scalar("SELECT comment FROM trans WHERE c_invoiced='1'"));
+                db.ExecuteNonQuery(table.ReportDeleteRecordsSqlCmd(), table.Name);
+            }
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM trans WHERE comment='first'"));
+            Assert.Equal(3L, Scalar("SELECT COUNT(*) FROM trans"));
         }
 
         // ------------------------------------------------------------------ data

@@ -757,6 +757,70 @@ namespace TimeTrackMobile.Tests
             range.Next();
             Assert.Equal("2027-03-01..2027-03-02", span());
         }
+
+        // The report form's bar takes the main window's range each time it opens (Reports...).
+        [Fact]
+        public void ReportBarTakesTheMainBarsRangeEachTimeItIsCopied()
+        {
+            TestHome.Fresh();
+            Label mainTime = new Label(), reportTime = new Label();
+            DateRangeHandler main = new DateRangeHandler(new ComboClone(), true, new ImageButton(), new ImageButton(), mainTime);
+            DateRangeHandler report = new DateRangeHandler(new ComboClone(), false, new ImageButton(), new ImageButton(), reportTime);
+            for (int opened = 0; opened < 2; opened++)
+            {
+                main.Prev();
+                report.CopySettings(main);
+            }
+            Assert.Equal(Today.AddDays(-2), report.StartDateTime);
+            Assert.Equal(Today.AddDays(-1), report.StopDateTime);
+            Assert.Equal(mainTime.Text, reportTime.Text);
+        }
+
+        [Fact]
+        public void TheSameWeekNumberAYearBackIsNotThisWeek()
+        {
+            TestHome.Fresh();
+            ComboClone combo = new ComboClone();
+            Label time = new Label();
+            DateRangeHandler range = new DateRangeHandler(combo, true, new ImageButton(), new ImageButton(), time);
+            combo.SelectedIndex = 5;
+            Assert.EndsWith(Properties.Resources.strTRThisWeek, time.Text);
+            int week = TTSystem.GetWeekOfYear(range.StartDateTime);
+            do
+            {
+                range.Prev();
+            }
+            while (TTSystem.GetWeekOfYear(range.StartDateTime) != week);
+            Assert.DoesNotContain(Properties.Resources.strTRThisWeek, time.Text);
+        }
+
+        // Copy with "Open the edit form" from a day range: the list goes to the copy's day and the
+        // edit form opens the copy.
+        [Fact]
+        public void CopyFromADayRangeListsTheCopysDayAndEditsTheCopy()
+        {
+            Fresh();
+            DateTime day = Today.AddDays(-1), target = Today.AddDays(-3);
+            long source = NewTrans(false, day.AddHours(9), day.AddHours(10), "source");
+            long edited = -1;
+            DateTime listed = DateTime.MinValue;
+            Main(Step(main => { Press(main, "buttPrevNoTranslate"); Select(main, "source"); Dialogs.Click(main, "buttCopy_Click"); }),
+                On(copy =>
+                {
+                    Dialogs.Field<DateTimePicker>(copy, "dtDate").Value = target;
+                    Dialogs.Field<CheckBox>(copy, "cbShowEditForm").Checked = true;
+                    Dialogs.Click(copy, "buttOK_Click");
+                }),
+                On(edit =>
+                {
+                    edited = Dialogs.Field<SqlCeResultSet>(edit, "m_RS").GetInt64(TableTrans.EDIT_NR);
+                    Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick();
+                }),
+                Last(main => listed = Dialogs.Field<DateRangeHandler>(main, "m_DateRangeHandler").StartDateTime));
+            Assert.Equal(TransNrs()[1], edited);
+            Assert.NotEqual(source, edited);
+            Assert.Equal(target, listed);
+        }
         #endregion
     }
 }
