@@ -2215,7 +2215,7 @@ namespace TimeTrackMobile
         {
             pnlDeb.Visible = true;
             pnlPricing.Visible = true;
-            pnlReal.Top = m_IsChildForm ? 0 : m_pnlRealTopSave;
+            pnlReal.Top = (m_IsChildForm ? 0 : m_pnlRealTopSave) + tabPage1.AutoScrollPosition.Y;
             if (m_IsChildForm)
             {
                 switch (SerType)

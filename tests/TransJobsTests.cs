@@ -757,6 +757,26 @@ namespace TimeTrackMobile.Tests
             range.Next();
             Assert.Equal("2027-03-01..2027-03-02", span());
         }
+
+        // The form is reused: closed scrolled, it opens again with its panels where they were.
+        [Fact]
+        public void EditFormClosedScrolledOpensAgainWithItsPanelsInPlace()
+        {
+            Fresh();
+            Func<Form, int> gap = edit => Dialogs.Field<Panel>(edit, "pnlReal").Top - Dialogs.Field<Panel>(edit, "pnlTop").Top;
+            int first = 0, again = 0;
+            Main(Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit =>
+                {
+                    first = gap(edit);
+                    Dialogs.Field<TabPage>(edit, "tabPage1").AutoScrollPosition = new Point(0, 80);
+                    Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick();
+                }),
+                Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit => { again = gap(edit); Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick(); }),
+                Last(main => { }));
+            Assert.Equal(first, again);
+        }
         #endregion
     }
 }
