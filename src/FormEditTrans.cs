@@ -1062,11 +1062,14 @@ namespace TimeTrackMobile
                     string CliName = m_RSCli.GetString(TableCli.COL.Name);
                     if (m_DBTask.RecordEdit(this, m_TblCli, Nr, ref m_RSCli, true, false, AllowEdit, false, null))
                     {
-                        // was really changed
+                        if (IsNew)
+                        {
+                            // the dialog was saved: update price, discount
+                            GetPriceAndDiscountUpdateGUI();
+                        }
                         string NewCliName = m_RSCli.GetString(TableCli.COL.Name);
-                        // A changed name is the only sign used that the dialog was saved. Saving
-                        // without a name change leaves the list alone.
-                        if (CliName != NewCliName) // therefore user has saved dialog
+                        // Saving without a name change leaves the list alone.
+                        if (CliName != NewCliName)
                         {
                             bool eventsEnable = m_AllowCliTagChangeEvent;
                             m_AllowCliTagChangeEvent = false;
@@ -1077,11 +1080,6 @@ namespace TimeTrackMobile
                             fldCli.DataSource = m_DBListItemCli;
                             fldCli.SelectedItem = item;
                             m_AllowCliTagChangeEvent = eventsEnable;
-                            if (IsNew)
-                            {   
-                                // update price, discount [only if cliNr changed]
-                                GetPriceAndDiscountUpdateGUI();
-                            }
                             ms_TransListNeedsUpdate = true; // something changed and its best shown
                         }
                     }
@@ -1410,9 +1408,13 @@ namespace TimeTrackMobile
                     string ProjName = m_RSProj.GetString(TableProj.COL.Name);
                     if (m_DBTask.RecordEdit(this, m_TblProj, Nr, ref m_RSProj, true, false, AllowEdit, false, null))
                     {
-                        // was really changed
+                        if (IsNew)
+                        {
+                            // the dialog was saved: update price, discount
+                            GetPriceAndDiscountUpdateGUI();
+                        }
                         string NewProjName = m_RSProj.GetString(TableProj.COL.Name);
-                        if (ProjName != NewProjName) // therefore user has saved dialog
+                        if (ProjName != NewProjName)
                         {
                             bool eventsEnable = m_AllowProjTagChangeEvent;
                             m_AllowProjTagChangeEvent = false;
@@ -1423,11 +1425,6 @@ namespace TimeTrackMobile
                             fldProj.DataSource = m_DBListItemProj;
                             fldProj.SelectedItem = item; // restore selection
                             m_AllowProjTagChangeEvent = eventsEnable;
-                            if (IsNew)
-                            {   
-                                // update price, discount [only if cliNr changed]
-                                GetPriceAndDiscountUpdateGUI();
-                            }
                             ms_TransListNeedsUpdate = true; // something changed and its best shown
                         }
                     }

@@ -777,6 +777,23 @@ namespace TimeTrackMobile.Tests
                 Last(main => { }));
             Assert.Equal(first, again);
         }
+
+        // Saved with the name unchanged, the contact's and the project's rates price the new row.
+        [Fact]
+        public void NewTransactionTakesTheRateSavedInTheContactsOrProjectsProperties()
+        {
+            Fresh();
+            string byContact = null, byProject = null;
+            Main(Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit => Dialogs.Click(edit, "buttPropCli_Click")),
+                On(cli => { Dialogs.Field<TextBox>(cli, "fldHourlyRate").Text = "700"; Dialogs.Click(cli, "buttOK_Click"); }),
+                On(edit => { byContact = Dialogs.Field<TextBox>(edit, "fldSerPrice").Text; Dialogs.Click(edit, "buttPropProj_Click"); }),
+                On(proj => { Dialogs.Field<TextBox>(proj, "fldHourlyRate").Text = "800"; Dialogs.Click(proj, "buttOK_Click"); }),
+                On(edit => { byProject = Dialogs.Field<TextBox>(edit, "fldSerPrice").Text; Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick(); }),
+                Last(main => { }));
+            Assert.Equal(TTSystem.Decimal2CurrencyString((FixedDecimal)700m), byContact);
+            Assert.Equal(TTSystem.Decimal2CurrencyString((FixedDecimal)800m), byProject);
+        }
         #endregion
     }
 }
