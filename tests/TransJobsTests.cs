@@ -821,6 +821,43 @@ namespace TimeTrackMobile.Tests
             Assert.NotEqual(source, edited);
             Assert.Equal(target, listed);
         }
+
+        // The form is reused: closed scrolled, it opens again with its panels where they were.
+        [Fact]
+        public void EditFormClosedScrolledOpensAgainWithItsPanelsInPlace()
+        {
+            Fresh();
+            Func<Form, int> gap = edit => Dialogs.Field<Panel>(edit, "pnlReal").Top - Dialogs.Field<Panel>(edit, "pnlTop").Top;
+            int first = 0, again = 0;
+            Main(Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit =>
+                {
+                    first = gap(edit);
+                    Dialogs.Field<TabPage>(edit, "tabPage1").AutoScrollPosition = new Point(0, 80);
+                    Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick();
+                }),
+                Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit => { again = gap(edit); Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick(); }),
+                Last(main => { }));
+            Assert.Equal(first, again);
+        }
+
+        // Saved with the name unchanged, the contact's and the project's rates price the new row.
+        [Fact]
+        public void NewTransactionTakesTheRateSavedInTheContactsOrProjectsProperties()
+        {
+            Fresh();
+            string byContact = null, byProject = null;
+            Main(Step(main => Dialogs.Click(main, "buttNewNormTrans_Click")),
+                On(edit => Dialogs.Click(edit, "buttPropCli_Click")),
+                On(cli => { Dialogs.Field<TextBox>(cli, "fldHourlyRate").Text = "700"; Dialogs.Click(cli, "buttOK_Click"); }),
+                On(edit => { byContact = Dialogs.Field<TextBox>(edit, "fldSerPrice").Text; Dialogs.Click(edit, "buttPropProj_Click"); }),
+                On(proj => { Dialogs.Field<TextBox>(proj, "fldHourlyRate").Text = "800"; Dialogs.Click(proj, "buttOK_Click"); }),
+                On(edit => { byProject = Dialogs.Field<TextBox>(edit, "fldSerPrice").Text; Dialogs.Field<MenuItem>(edit, "buttCancel").PerformClick(); }),
+                Last(main => { }));
+            Assert.Equal(TTSystem.Decimal2CurrencyString((FixedDecimal)700m), byContact);
+            Assert.Equal(TTSystem.Decimal2CurrencyString((FixedDecimal)800m), byProject);
+        }
         #endregion
     }
 }
