@@ -641,15 +641,15 @@ namespace TimeTrackMobile
 		{
 			bool found = false;
 			int lim = Items.Count-1;
-			if (findString!=string.Empty && lim>0)
+			if (findString!=string.Empty && lim>=0)
 			{
 				int from = SelectedIndex;
 				// A selection on the last item, or no selection, restarts the search at the top.
 				if (from < 0 || from == lim)
 					from = (fromNextIdx?-1:0);
-				// The loop stops at lim, which is Count-1, and the list needs at least two items
-				// to be searched at all.
-				while (!found && from<lim)
+				// The loop tests at least one item, so a list of one item is searched too, and
+				// stops at lim, which is Count-1.
+				do
 				{
 					// When fromNextIdx is false the start item itself is tested first; after that
 					// every pass advances.
@@ -660,6 +660,7 @@ namespace TimeTrackMobile
 					DataRow datarow = GetDataRow(from);
 					found = datarow.Find(findString);
 				}
+				while (!found && from<lim);
 				if (found)
 				{
 					SuspendLayout2();

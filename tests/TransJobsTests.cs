@@ -757,6 +757,30 @@ namespace TimeTrackMobile.Tests
             range.Next();
             Assert.Equal("2027-03-01..2027-03-02", span());
         }
+
+        [Fact]
+        public void FindFindsTheOnlyListedRowAndAsksWhenTheTextIsMissing()
+        {
+            Fresh();
+            NewTrans(false, Today.AddHours(8), Today.AddHours(9), "solo");
+            int found = -1;
+            string asked = null;
+            // the question, answered Yes, searches the one row again and asks again
+            Dialogs.InMainWindow(main =>
+            {
+                main.TransList.SelectedIndex = -1;
+                Dialogs.Click(main, "miFind_Click");
+                Form find = main.OwnedForms[0];
+                Dialogs.Field<TextBox>(find, "txtFind").Text = "solo";
+                Dialogs.Click(find, "buttFind_Click");
+                found = main.TransList.SelectedIndex;
+                Dialogs.Field<TextBox>(find, "txtFind").Text = "none";
+                Dialogs.Click(find, "buttFind_Click");
+                Dialogs.Click(find, "buttCancel_Click");
+            }, true, Dialogs.Close(DialogResult.Yes, box => asked = Dialogs.Text(box)), Dialogs.Close(DialogResult.No));
+            Assert.Equal(0, found);
+            Assert.Equal(Properties.Resources.ttctrlQNotFound, asked);
+        }
         #endregion
     }
 }
