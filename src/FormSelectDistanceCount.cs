@@ -52,7 +52,7 @@ namespace TimeTrackMobile
             if ( m_DistanceMode )
                 {
                 // Distance mode maps the lists to the last three digits of the value. For example,
-                // 1234 selects 2, 3 and 4, and the thousands digit appears only in the text box.
+                // 1234 selects 2, 3 and 4, and a tap keeps the thousands, which no list shows.
                 // Math.Abs is needed because C# remainders keep the sign of the dividend, so -57
                 // would give index -5.
                 lstbxHundreds.SelectedIndex = Math.Abs( ( int )( m_DebQValue % 1000 ) / 100 ) ;
@@ -218,7 +218,7 @@ namespace TimeTrackMobile
                 int Tenths = Math.Max( 0 , lstbxTenths.SelectedIndex ) ;
                 int Single = Math.Max( 0 , lstbxSingle.SelectedIndex ) ;
                 if ( m_DistanceMode )
-                    m_DebQValue = Hundreds * 100 + Tenths * 10 + Single ;
+                    m_DebQValue = Math.Abs( m_DebQValue ) / 1000 * 1000 + Hundreds * 100 + Tenths * 10 + Single ;
                 else
                     m_DebQValue = (Hundreds * 10000) + (Tenths * 1000) + (Single * 100) ;
                 this.ShowNewValue() ;

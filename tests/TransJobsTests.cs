@@ -781,6 +781,20 @@ namespace TimeTrackMobile.Tests
             Assert.Equal(0, found);
             Assert.Equal(Properties.Resources.ttctrlQNotFound, asked);
         }
+
+        [Fact]
+        public void DistancePickerKeepsTheThousandsWhenADigitIsTapped()
+        {
+            // the picker as the edit form opens it for the billed quantity of a distance task
+            bool ok = false;
+            Dialogs.Answer(() => ok = FormSelectDistanceCount.ShowSingleInstance(null, 1234L, 0, true, "km"), picker =>
+            {
+                Dialogs.Field<ListBox>(picker, "lstbxSingle").SelectedIndex = 5;
+                Dialogs.Click(picker, "buttOK_Click");
+            });
+            Assert.True(ok);
+            Assert.Equal(1235L, FormSelectDistanceCount.GetSingleInstance().DebQValue);
+        }
         #endregion
     }
 }
