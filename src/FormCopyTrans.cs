@@ -54,6 +54,10 @@ namespace TimeTrackMobile
             // Load is also wired to Activated, so this runs again each time the form is activated.
             // The checkboxes are restored from the last saved choices only the first time.
             this.SetFormPos(BackButtonMode.RETURN_CANCEL);
+            // Mono's calendar leaves the days blank in a font whose text its graphics measures one
+            // pixel taller than the font's height, such as the default Tahoma 9. Load has given the
+            // picker the program's font; its calendar takes Tahoma 8, as the date bar's does.
+            this.dtDate.CalendarFont = new Font("Tahoma", 8f, FontStyle.Regular);
             if (!this.m_ChoicesRestored)
             {
                 this.m_ChoicesRestored = true;

@@ -69,6 +69,10 @@ namespace TimeTrackMobile
 		 private void Center(object sender, System.EventArgs e)
 		{
 			this.SetFormPos(4);
+			// Mono's calendar leaves the days blank in a font whose text its graphics measures one
+			// pixel taller than the font's height, such as the default Tahoma 9. Load has given the
+			// pickers the program's font; their calendars take Tahoma 8, as the date bar's does.
+			dtStart.CalendarFont = dtStop.CalendarFont = new Font("Tahoma", 8F, FontStyle.Regular);
 		}
 
 		private void FormSelDates_Paint(object sender, PaintEventArgs e)
