@@ -31,6 +31,8 @@ namespace TimeTrackMobile
 			// buttOK
 			// 
 			this.buttOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			// Mono draws no caption taller than the room in the button: the buttons grow to theirs.
+			this.buttOK.AutoSize = true;
 			this.buttOK.Location = new System.Drawing.Point(26, 131);
 			this.buttOK.Name = "buttOK";
 			this.buttOK.Size = new System.Drawing.Size(72, 20);
@@ -40,6 +42,7 @@ namespace TimeTrackMobile
 			// buttCancel
 			// 
 			this.buttCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.buttCancel.AutoSize = true;
 			this.buttCancel.Location = new System.Drawing.Point(104, 131);
 			this.buttCancel.Name = "buttCancel";
 			this.buttCancel.Size = new System.Drawing.Size(72, 20);
