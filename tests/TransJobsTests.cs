@@ -858,6 +858,44 @@ namespace TimeTrackMobile.Tests
             Assert.Equal(TTSystem.Decimal2CurrencyString((FixedDecimal)700m), byContact);
             Assert.Equal(TTSystem.Decimal2CurrencyString((FixedDecimal)800m), byProject);
         }
+
+        [Fact]
+        public void FindFindsTheOnlyListedRowAndAsksWhenTheTextIsMissing()
+        {
+            Fresh();
+            NewTrans(false, Today.AddHours(8), Today.AddHours(9), "solo");
+            int found = -1;
+            string asked = null;
+            // the question, answered Yes, searches the one row again and asks again
+            Dialogs.InMainWindow(main =>
+            {
+                main.TransList.SelectedIndex = -1;
+                Dialogs.Click(main, "miFind_Click");
+                Form find = main.OwnedForms[0];
+                Dialogs.Field<TextBox>(find, "txtFind").Text = "solo";
+                Dialogs.Click(find, "buttFind_Click");
+                found = main.TransList.SelectedIndex;
+                Dialogs.Field<TextBox>(find, "txtFind").Text = "none";
+                Dialogs.Click(find, "buttFind_Click");
+                Dialogs.Click(find, "buttCancel_Click");
+            }, true, Dialogs.Close(DialogResult.Yes, box => asked = Dialogs.Text(box)), Dialogs.Close(DialogResult.No));
+            Assert.Equal(0, found);
+            Assert.Equal(Properties.Resources.ttctrlQNotFound, asked);
+        }
+
+        [Fact]
+        public void DistancePickerKeepsTheThousandsWhenADigitIsTapped()
+        {
+            // the picker as the edit form opens it for the billed quantity of a distance task
+            bool ok = false;
+            Dialogs.Answer(() => ok = FormSelectDistanceCount.ShowSingleInstance(null, 1234L, 0, true, "km"), picker =>
+            {
+                Dialogs.Field<ListBox>(picker, "lstbxSingle").SelectedIndex = 5;
+                Dialogs.Click(picker, "buttOK_Click");
+            });
+            Assert.True(ok);
+            Assert.Equal(1235L, FormSelectDistanceCount.GetSingleInstance().DebQValue);
+        }
         #endregion
     }
 }
