@@ -405,11 +405,11 @@ namespace TimeTrackMobile
 				if (! m_IsInitializing)
 				{
 					int Ind = fldProjType.SelectedIndex ;
-					// Column 0 of the selected type row is the type number stored at ordinal 33.
+					// Column 1 of the selected type row is the type number stored at ordinal 33.
 					if (Ind >= 0 && Ind < fldProjType.Items.Count)
 					{
 						SqlCeUpdatableRecord Record = ((RowView)fldProjType.Items[Ind]).UpdatableRecord ;
-						Int16 TypeNr = Record.GetInt16(0) ;
+						Int16 TypeNr = Record.GetInt16(1) ;
 						m_RS.SetInt16(33, TypeNr) ;
 					}
 				}

@@ -78,9 +78,9 @@ namespace TimeTrackMobile
         /// </summary>
         internal virtual string ListSelTextCmd(long GroupPK)
         {
-            // Builds for example "SELECT nr, name FROM busarea"; GroupPK is ignored at this level.
+            // Builds for example "SELECT name, nr FROM busarea"; GroupPK is ignored at this level.
             m_tmpstr.Length = 0;
-            m_tmpstr.AppendFormat("SELECT nr, name FROM {0}", m_Name);
+            m_tmpstr.AppendFormat("SELECT name, nr FROM {0}", m_Name);
             return (m_tmpstr.ToString());
         }
 

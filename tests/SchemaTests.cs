@@ -136,6 +136,20 @@ namespace TimeTrackMobile.Tests
             Assert.Empty(failed);
         }
 
+        [Fact]
+        public void TheDefaultListSelectGivesTheNameFirstAndTheKeyLast()
+        {
+            // A listed row (RecordList.DataRow) takes its key from the last column.
+            TestHome.Fresh();
+            using (DBTask task = new DBTask())
+            using (SqlCeResultSet rs = task.ExecuteResultSet(new TableBusarea().ListSelTextCmd(-1), DBTask.DBTASK_RS_TYPE.READER, false))
+            {
+                Assert.True(rs.Read());
+                Assert.Equal("General", rs.GetString(0));
+                Assert.Equal(0L, new RecordList.DataRow(null, rs).PrimaryKey);
+            }
+        }
+
         static void Run(DBTask task, string sql, List<string> failed)
         {
             try
